@@ -7,7 +7,7 @@ using System.Text;
 
 public class AdsWL {
 	public static bool bTest = false;
-	public const string Server = "http://api.adserver.example/wl/adswl";
+	public static string Server = "http://api.adserver.example/wl/adswl";
 
 	public static string session = null;
 	

@@ -188,7 +188,6 @@ public class ModeManagerR
 		knifeModeActive = PreviewLabs.PlayerPrefs.GetBool(ModeManagerR.ModeActive + GameMode.KnifeMode.ToString(), false);
 		sniperModeActive = PreviewLabs.PlayerPrefs.GetBool(ModeManagerR.ModeActive + GameMode.SniperMode.ToString(), false);
 		zombieModeLevel = PreviewLabs.PlayerPrefs.GetInt("ZombieModeLevel", 1);
-		zombieModeLevel = 4;
 	}
 	
 	/// <summary>

@@ -204,16 +204,16 @@ public class OverUI : MonoBehaviour
 					switch (GameR.mapManager.curMapIndex)
 					{
 						case 1:
-							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_1", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
+							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_1", GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex - 1));
 							break;
 						case 2:
-							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_2", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
+							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_2", GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex - 1));
 							break;
 						case 3:
-							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_3", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
+							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_3", GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex - 1));
 							break;
 						case 4:
-							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_4", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
+							GameManager.submitScore("LEADERBOARD_ID_HOSTAGE_4", GameR.modeManager.getHostageRescueModeLevel(GameR.mapManager.curMapIndex - 1));
 							break;
 					}
 					GameManager.ShowLeaderboardsRequested();

@@ -54,7 +54,7 @@ public class TryGun : MonoBehaviour {
 			GameR.gameState = preGameState;
 		}
 		
-		tryGunObj.SetActive(false);
+		tryGunObj.SetActive(bShow);
 		
 	}
 	public void TryGunBtnResponse(string btnname)

@@ -1,0 +1,10 @@
+public enum GameMode
+{
+	CompetitiveMode,
+	SniperMode,
+	KnifeMode,
+	ZombieMode,
+	EliteMode,
+	HostageRescue,
+	BreakBomb
+}

@@ -1,0 +1,22 @@
+public enum GameState
+{
+	MENU,
+	MAP,
+	LEVEL,
+	LEVELINFO,
+	WEAPON,
+	SHOP2,
+	SETTING,
+	PROGRESS,
+	EXIT,
+	TRYGUN,
+	MODE,
+	EQUIP,
+	Attribute,
+	HOME,
+	WPRECOMMEND,
+	FightState,
+	PAUSE,
+	QGAMEOVER,
+	NEWPGIFT
+}

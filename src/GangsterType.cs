@@ -1,0 +1,5 @@
+public enum GangsterType
+{
+	AK47,
+	M4
+}

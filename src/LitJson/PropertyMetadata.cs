@@ -1,0 +1,9 @@
+namespace LitJson
+{
+	/// <summary>
+	/// Named by ObjectMetadata beside it; it holds nothing.
+	/// </summary>
+	internal struct PropertyMetadata
+	{
+	}
+}

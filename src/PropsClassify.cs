@@ -1,0 +1,9 @@
+public enum PropsClassify
+{
+	Gloves,
+	Armor,
+	Medical,
+	Grenade,
+	Decoy,
+	Radar
+}

@@ -1,0 +1,5 @@
+public enum QWPType
+{
+	MAINGUN,
+	SUBGUN
+}

@@ -1,0 +1,8 @@
+public enum RoleState
+{
+	FindingPlayer,
+	Fighting,
+	SeekHostage,
+	NurseHostage,
+	Die
+}

@@ -1,0 +1,327 @@
+using UnityEngine;
+
+/// <summary>
+/// A gun-carrying enemy. NumericalFactory sets its numbers; each FightState frame it runs the AI of
+/// its RoleState: finding the player, fighting, and (for TerroristForResuedHostage) seeking and
+/// guarding a hostage.
+/// </summary>
+public class Terrorist : RoleI
+{
+	/// <summary>
+	/// Distance at which a walked-to destination counts as reached.
+	/// </summary>
+	public const float REACHTARGETDISTANCE = 1.0f;
+	/// <summary>
+	/// How far a terrorist sees the player.
+	/// </summary>
+	const float SIGHTDISTANCE = 30f;
+	/// <summary>
+	/// How far from where it stands RandomDestination may send it, on each axis.
+	/// </summary>
+	const float WANDERDISTANCE = 10f;
+
+	public GangsterType gtType = GangsterType.AK47;
+	public float attackforce = 1f;
+	/// <summary>
+	/// Multiplies the damage the player's shots deal.
+	/// </summary>
+	public float defense = 1f;
+	public float blood = 100f;
+	/// <summary>
+	/// Seconds between two shots.
+	/// </summary>
+	public float attackTimeInterval = 1f;
+	public float roleAi = 0f;
+	/// <summary>
+	/// Chance (0 to 1) that a shot hits the player.
+	/// </summary>
+	public float hitPlayRandom = 0f;
+	public RoleState roleState = RoleState.FindingPlayer;
+
+	public NavMeshAgent man;
+	public Vector3 destination;
+	/// <summary>
+	/// When the current hold began; 0 while no hold is timed.
+	/// </summary>
+	public float starTime = 0;
+	/// <summary>
+	/// How long the current hold lasts.
+	/// </summary>
+	public float TIMELONG = 0;
+	public TAnimIndex tAnimIndex = new TAnimIndex();
+	float preShootTime = -1000f;
+
+	void Awake()
+	{
+		man = GetComponent<NavMeshAgent>();
+		if (!man)
+		{
+			man = gameObject.AddComponent<NavMeshAgent>();
+		}
+		destination = transform.position;
+	}
+
+	void Update()
+	{
+		if (GameR.gameState != GameState.FightState)
+		{
+			return;
+		}
+		switch (roleState)
+		{
+		case RoleState.FindingPlayer:
+			FindingPlayerAi();
+			break;
+		case RoleState.Fighting:
+			PlayFightingAi();
+			break;
+		case RoleState.SeekHostage:
+			SeekHostageAi();
+			break;
+		case RoleState.NurseHostage:
+			NurseHostage();
+			break;
+		}
+	}
+
+	public void SetAttackforce(float attackforce)
+	{
+		this.attackforce = attackforce;
+	}
+
+	public void SetDefense(float defense)
+	{
+		this.defense = defense;
+	}
+
+	public void SetBlood(float blood)
+	{
+		this.blood = blood;
+	}
+
+	public void SetAttackTimeInterval(float attackTimeInterval)
+	{
+		this.attackTimeInterval = attackTimeInterval;
+	}
+
+	public void SetRoleAi(float roleAi)
+	{
+		this.roleAi = roleAi;
+	}
+
+	public void SetHitPlayRandom(float hitPlayRandom)
+	{
+		this.hitPlayRandom = hitPlayRandom;
+	}
+
+	public float Distance2Pos(Vector3 pos1, Vector3 pos2)
+	{
+		return ToolsR.Distance2Pos(pos1, pos2);
+	}
+
+	/// <summary>
+	/// A new destination at random within WANDERDISTANCE of where it stands, at its own height.
+	/// </summary>
+	public void RandomDestination()
+	{
+		Vector3 pos = transform.position;
+		destination = new Vector3(pos.x + Random.Range(-WANDERDISTANCE, WANDERDISTANCE), pos.y, pos.z + Random.Range(-WANDERDISTANCE, WANDERDISTANCE));
+	}
+
+	/// <summary>
+	/// True when the target exists and lies within SIGHTDISTANCE on the ground.
+	/// </summary>
+	public bool CanSeeTarget(Transform target)
+	{
+		if (!target)
+		{
+			return false;
+		}
+		return Distance2Pos(transform.position, target.position) <= SIGHTDISTANCE;
+	}
+
+	/// <summary>
+	/// Turns to face the target on the ground; true when it now faces it.
+	/// </summary>
+	public bool TowardTarget(Transform target)
+	{
+		if (!target)
+		{
+			return false;
+		}
+		Vector3 look = target.position;
+		look.y = transform.position.y;
+		transform.LookAt(look);
+		return true;
+	}
+
+	/// <summary>
+	/// Fires once every attackTimeInterval seconds. A shot hits with chance hitPlayRandom, takes
+	/// attackforce from the player's blood and flashes the screen red; blood 0 loses the round.
+	/// </summary>
+	public void ShootGun()
+	{
+		if (Time.time - preShootTime < attackTimeInterval)
+		{
+			return;
+		}
+		preShootTime = Time.time;
+		if (Random.Range(0f, 1f) >= hitPlayRandom)
+		{
+			return;
+		}
+		PlayerR player = PlayerRManager.player;
+		player.blood -= attackforce;
+		GameObject pain = new GameObject("PainFade");
+		PainFade painFade = pain.AddComponent<PainFade>();
+		painFade.painFadeObj = pain;
+		painFade.FadeIn(Color.red, 0.5f);
+		if (player.blood <= 0)
+		{
+			player.blood = 0;
+			GameR.gameManager.GameOver(false, 0, 0);
+		}
+	}
+
+	public void ChangeRoleState(RoleState roleState)
+	{
+		this.roleState = roleState;
+	}
+
+	/// <summary>
+	/// It stops where it stands and takes no more part in the fight.
+	/// </summary>
+	public void RoleDIe()
+	{
+		if (man)
+		{
+			man.Stop();
+		}
+		ChangeRoleState(RoleState.Die);
+	}
+
+	/// <summary>
+	/// Walks to the player until it sees it, then fights.
+	/// </summary>
+	void FindingPlayerAi()
+	{
+		if (CanSeeTarget(RoleI.towardPlayer))
+		{
+			ChangeRoleState(RoleState.Fighting);
+			RandomDestination();
+			return;
+		}
+		if (RoleI.playerObj)
+		{
+			man.isStopped = false;
+			man.SetDestination(RoleI.playerObj.position);
+		}
+	}
+
+	/// <summary>
+	/// Stands and shoots while it sees the player; goes looking for it when it does not.
+	/// </summary>
+	protected virtual void PlayFightingAi()
+	{
+		man.Stop();
+		if (!CanSeeTarget(RoleI.towardPlayer))
+		{
+			ChangeRoleState(RoleState.FindingPlayer);
+			return;
+		}
+		if (TowardTarget(RoleI.towardPlayer))
+		{
+			ShootGun();
+		}
+	}
+
+	/// <summary>
+	/// Only a terrorist sent for hostages seeks them; any other hunts the player.
+	/// </summary>
+	protected virtual void SeekHostageAi()
+	{
+		ChangeRoleState(RoleState.FindingPlayer);
+	}
+
+	protected virtual void NurseHostage()
+	{
+		ChangeRoleState(RoleState.FindingPlayer);
+	}
+
+	/// <summary>
+	/// A shot from the player: the gun in hand's attack power times defense, doubled on the head.
+	/// The kill counts into the current mode's manager.
+	/// </summary>
+	protected virtual void Killed(bool bHitHead)
+	{
+		if (roleState == RoleState.Die)
+		{
+			return;
+		}
+		float damage = GameR.weaponManager.GetCurSelectWeapon().attackPower * defense;
+		if (bHitHead)
+		{
+			damage *= 2;
+		}
+		blood -= damage;
+		if (blood > 0)
+		{
+			QDT.qdt.showEnemyBlood(0.01f * blood);
+			GameSoundResPlayR.gameSoundResPlayR.PlayHit();
+			return;
+		}
+		RoleDIe();
+		blood = 0;
+		if (bHitHead)
+		{
+			QDT.qdt.ShowHeadShot();
+			GameSoundResPlayR.gameSoundResPlayR.PlayNiceSound();
+		}
+		switch (GameR.modeManager.curMode)
+		{
+		case GameMode.HostageRescue:
+			HostageRescueModeManager.killedCount++;
+			if (bHitHead)
+			{
+				HostageRescueModeManager.headshots++;
+			}
+			break;
+		case GameMode.BreakBomb:
+			BreakBombModeManager.killedCount++;
+			if (bHitHead)
+			{
+				BreakBombModeManager.headshots++;
+			}
+			break;
+		case GameMode.ZombieMode:
+			ZombieQModeManager.killedCount++;
+			if (bHitHead)
+			{
+				ZombieQModeManager.headshots++;
+			}
+			break;
+		case GameMode.EliteMode:
+			EliteQModeManager.killedCount++;
+			if (bHitHead)
+			{
+				EliteQModeManager.headshots++;
+			}
+			break;
+		default:
+			GangsterQModeManager.killedCount++;
+			if (bHitHead)
+			{
+				GangsterQModeManager.headshots++;
+			}
+			break;
+		}
+		QDT.qdt.showEnemyBlood(0f);
+		gameObject.tag = "GangstersDeath";
+		if (man)
+		{
+			Destroy(man);
+			man = null;
+		}
+		GameSoundResPlayR.gameSoundResPlayR.PlayGDie();
+	}
+}

@@ -1,0 +1,6 @@
+public enum ZMB
+{
+	Normal,
+	MediumBoss,
+	Boss
+}

@@ -1,0 +1,4 @@
+// Stand-in for FingerGestures' DragGesture (a parameter type).
+public class DragGesture
+{
+}

@@ -1,0 +1,4 @@
+// Stand-in for FingerGestures' FingerDownEvent (a parameter type).
+public class FingerDownEvent
+{
+}

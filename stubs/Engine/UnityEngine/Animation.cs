@@ -1,0 +1,21 @@
+// Stand-in for Unity's Animation: whether it plays, and how often it was started.
+namespace UnityEngine
+{
+	public class Animation : Behaviour
+	{
+		public bool isPlaying;
+		public int playCount;
+
+		public bool Play()
+		{
+			isPlaying = true;
+			playCount++;
+			return true;
+		}
+
+		public void Stop()
+		{
+			isPlaying = false;
+		}
+	}
+}

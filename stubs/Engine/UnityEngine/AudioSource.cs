@@ -1,0 +1,32 @@
+// Stand-in for Unity's AudioSource: plays nothing aloud, but records what it was asked to play.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public bool loop;
+		public bool playOnAwake = true;
+		public float volume = 1f;
+		public bool isPlaying;
+		/// <summary>Every clip played, in order.</summary>
+		public readonly List<AudioClip> played = new List<AudioClip>();
+
+		public void Play()
+		{
+			isPlaying = true;
+			played.Add(clip);
+		}
+
+		public void PlayOneShot(AudioClip c)
+		{
+			played.Add(c);
+		}
+
+		internal override void ResetForClone()
+		{
+			base.ResetForClone();
+		}
+	}
+}

@@ -1,0 +1,83 @@
+// Stand-in for Unity's Component: the part of a GameObject that scripts derive from.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Component : Object
+	{
+		internal GameObject m_go;
+
+		public GameObject gameObject
+		{
+			get { return m_go; }
+		}
+
+		public Transform transform
+		{
+			get { return m_go.transform; }
+		}
+
+		public string tag
+		{
+			get { return m_go.tag; }
+			set { m_go.tag = value; }
+		}
+
+		public override string name
+		{
+			get { return m_go.name; }
+			set { m_go.name = value; }
+		}
+
+		public T GetComponent<T>()
+		{
+			return m_go.GetComponent<T>();
+		}
+
+		public Component GetComponent(Type type)
+		{
+			return m_go.GetComponent(type);
+		}
+
+		public T[] GetComponents<T>()
+		{
+			return m_go.GetComponents<T>();
+		}
+
+		public T GetComponentInChildren<T>()
+		{
+			T[] all = GetComponentsInChildren<T>();
+			return all.Length > 0 ? all[0] : default(T);
+		}
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+		{
+			List<T> found = new List<T>();
+			Collect(transform, includeInactive, found);
+			return found.ToArray();
+		}
+
+		private static void Collect<T>(Transform t, bool includeInactive, List<T> found)
+		{
+			if (!includeInactive && !t.gameObject.activeInHierarchy)
+			{
+				return;
+			}
+			found.AddRange(t.gameObject.GetComponents<T>());
+			foreach (Transform child in t.children)
+			{
+				Collect(child, includeInactive, found);
+			}
+		}
+
+		public void SendMessage(string methodName, object value = null)
+		{
+			m_go.SendMessage(methodName, value);
+		}
+
+		internal virtual void ResetForClone()
+		{
+		}
+	}
+}

@@ -1,0 +1,54 @@
+// Stand-in for Unity's Input: keys, mouse and touches that the host feeds in before a frame.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public static class Input
+	{
+		private static readonly HashSet<string> held = new HashSet<string>();
+		private static readonly HashSet<string> down = new HashSet<string>();
+		private static readonly HashSet<string> up = new HashSet<string>();
+		/// <summary>This frame's touches; cleared after each frame.</summary>
+		public static readonly List<Touch> touches = new List<Touch>();
+		public static Vector3 mousePosition;
+		private static readonly bool[] mouseDown = new bool[3];
+
+		/// <summary>Host side: a key goes down (held) or comes up.</summary>
+		public static void SetKey(string name, bool pressed)
+		{
+			name = name.ToLowerInvariant();
+			if (pressed)
+			{
+				held.Add(name);
+				down.Add(name);
+			}
+			else
+			{
+				held.Remove(name);
+				up.Add(name);
+			}
+		}
+
+		/// <summary>Host side: a mouse button goes down this frame at the mouse position.</summary>
+		public static void SetMouseButtonDown(int button)
+		{
+			mouseDown[button] = true;
+		}
+
+		public static bool GetKey(string name) { return held.Contains(name.ToLowerInvariant()); }
+		public static bool GetKey(KeyCode key) { return GetKey(key.ToString()); }
+		public static bool GetKeyDown(KeyCode key) { return down.Contains(key.ToString().ToLowerInvariant()); }
+		public static bool GetKeyUp(KeyCode key) { return up.Contains(key.ToString().ToLowerInvariant()); }
+		public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
+		public static int touchCount { get { return touches.Count; } }
+		public static Touch GetTouch(int index) { return touches[index]; }
+
+		internal static void EndFrame()
+		{
+			down.Clear();
+			up.Clear();
+			touches.Clear();
+			mouseDown[0] = mouseDown[1] = mouseDown[2] = false;
+		}
+	}
+}

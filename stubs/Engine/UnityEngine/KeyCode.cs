@@ -1,0 +1,13 @@
+// Stand-in for Unity's KeyCode (the keys the game reads).
+namespace UnityEngine
+{
+	public enum KeyCode
+	{
+		None,
+		Escape,
+		W,
+		A,
+		S,
+		D
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for Unity's Material.
+namespace UnityEngine
+{
+	public class Material : Object
+	{
+		public Color color = Color.white;
+	}
+}

@@ -1,0 +1,34 @@
+// Stand-in for Unity's NavMeshAgent: walks its object in a straight line to the destination while not stopped.
+namespace UnityEngine
+{
+	public class NavMeshAgent : Behaviour
+	{
+		public float speed = 3.5f;
+		public bool isStopped;
+		public Vector3 destination;
+
+		public bool SetDestination(Vector3 target)
+		{
+			destination = target;
+			return true;
+		}
+
+		public void Stop()
+		{
+			isStopped = true;
+		}
+
+		public float remainingDistance
+		{
+			get { return Vector3.Distance(transform.position, destination); }
+		}
+
+		private void Update()
+		{
+			if (!isStopped)
+			{
+				transform.position = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime);
+			}
+		}
+	}
+}

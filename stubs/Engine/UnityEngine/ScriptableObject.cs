@@ -1,0 +1,11 @@
+// Stand-in for Unity's ScriptableObject: a plain data asset.
+namespace UnityEngine
+{
+	public class ScriptableObject : Object
+	{
+		public static T CreateInstance<T>() where T : ScriptableObject, new()
+		{
+			return new T();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for Unity's SystemLanguage.
+namespace UnityEngine
+{
+	public enum SystemLanguage
+	{
+		Chinese,
+		English,
+		Unknown
+	}
+}
