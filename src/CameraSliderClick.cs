@@ -6,6 +6,11 @@ using UnityEngine;
 /// </summary>
 public class CameraSliderClick : MonoBehaviour
 {
+	/// <summary>
+	/// How far the player may look up or down, in degrees.
+	/// </summary>
+	const float MAXPITCH = 60f;
+
 	public static bool bClickCameraSlider = false;
 
 	void OnPress(bool isPressed)
@@ -14,8 +19,8 @@ public class CameraSliderClick : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Turns the player about the up axis by the sideways drag times GameR.sensitivityValue, in
-	/// degrees, during FightState.
+	/// During FightState, turns the player by the drag times GameR.sensitivityValue, in degrees:
+	/// the sideways drag about the up axis, the upward drag to look up (as far as MAXPITCH).
 	/// </summary>
 	void OnDrag(Vector2 delta)
 	{
@@ -24,9 +29,23 @@ public class CameraSliderClick : MonoBehaviour
 			return;
 		}
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
-		if (player)
+		if (!player)
 		{
-			player.transform.RotateAround(Vector3.up, delta.x * GameR.sensitivityValue);
+			return;
 		}
+		Transform t = player.transform;
+		float pitch = Pitch(t);
+		float newPitch = Mathf.Clamp(pitch + delta.y * GameR.sensitivityValue, -MAXPITCH, MAXPITCH);
+		t.RotateAround(t.right, pitch - newPitch);
+		t.RotateAround(Vector3.up, delta.x * GameR.sensitivityValue);
+	}
+
+	/// <summary>
+	/// How far up (positive) or down the transform looks, in degrees.
+	/// </summary>
+	public static float Pitch(Transform t)
+	{
+		Vector3 f = t.forward;
+		return Mathf.Atan2(f.y, new Vector2(f.x, f.z).magnitude) * Mathf.Rad2Deg;
 	}
 }

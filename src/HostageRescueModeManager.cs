@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Runs a hostage rescue round at the selected level; its terrorists start by seeking the
-/// hostages.
+/// Runs a hostage rescue round at the selected level: the level's terrorists, who start by
+/// seeking the hostages, against the clock.
 /// </summary>
 public class HostageRescueModeManager : MonoBehaviour
 {
@@ -21,6 +21,15 @@ public class HostageRescueModeManager : MonoBehaviour
 	/// Time.time when the round began.
 	/// </summary>
 	public static float playTime = 0;
+	/// <summary>
+	/// The scene's (inactive) terrorist, a TerroristForResuedHostage, cloned for each enemy.
+	/// </summary>
+	public GameObject terrorist;
+	/// <summary>
+	/// Where the enemies appear, in turn.
+	/// </summary>
+	public Transform[] spawnPoints;
+	bool bPlaying;
 
 	void Awake()
 	{
@@ -28,13 +37,37 @@ public class HostageRescueModeManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Begins the round: its kills, headshots and clock start from zero.
+	/// Begins the round: its kills, headshots and clock start from zero, and the level's
+	/// terrorists appear, each going for a hostage of this scene.
 	/// </summary>
 	public void CreateQGangsters()
 	{
 		killedCount = 0;
 		headshots = 0;
 		playTime = Time.time;
+		bPlaying = true;
+		// The hostages of an earlier scene are gone; the first seeker finds this scene's.
+		TerroristForResuedHostage.hostageObjs = null;
+		int count = NumericalHostageRescueModeManager.getGangstersCount(curSelectLevel);
+		for (int i = 0; i < count; i++)
+		{
+			TerroristForResuedHostage g = RoleI.CreateRole<TerroristForResuedHostage>(terrorist, spawnPoints[i % spawnPoints.Length]);
+			g.gtType = (GangsterType)Random.Range(0, 2);
+			NumericalFactory.EquipZombieNumerical(g, false);
+			g.ChangeRoleState(RoleState.SeekHostage);
+		}
+	}
+
+	/// <summary>
+	/// The round is lost (reason 1) when the level's time runs out during the fight.
+	/// </summary>
+	void Update()
+	{
+		if (bPlaying && GameR.gameState == GameState.FightState && Time.time - playTime >= NumericalHostageRescueModeManager.getTimeLimit(curSelectLevel))
+		{
+			bPlaying = false;
+			GameR.gameManager.GameOver(false, 0, 1);
+		}
 	}
 
 	/// <summary>
@@ -43,10 +76,11 @@ public class HostageRescueModeManager : MonoBehaviour
 	/// </summary>
 	public void CheckQGangsters()
 	{
-		if (GameObject.FindGameObjectsWithTag("Gangsters").Length > 0)
+		if (RoleI.AnyAlive())
 		{
 			return;
 		}
+		bPlaying = false;
 		GameR.gameManager.GameOver(true, NumericalHostageRescueModeManager.rewardCoins(killedCount, headshots, ai), 0);
 	}
 }

@@ -15,9 +15,10 @@ public class Joystick : MonoBehaviour
 	GUITexture gui;
 	Vector2 center;
 	/// <summary>
-	/// The touch the stick follows; -1 for none.
+	/// The touch the stick follows; -1 for none, MOUSE for the mouse.
 	/// </summary>
 	int fingerId = -1;
+	const int MOUSE = -2;
 
 	void Awake()
 	{
@@ -28,6 +29,11 @@ public class Joystick : MonoBehaviour
 	{
 		if (fingerId == -1)
 		{
+			return;
+		}
+		if (fingerId == MOUSE)
+		{
+			Follow(Input.mousePosition);
 			return;
 		}
 		for (int i = 0; i < Input.touchCount; i++)
@@ -42,20 +48,28 @@ public class Joystick : MonoBehaviour
 				ResetJoystick();
 				return;
 			}
-			float radius = RADIUS * AdjustGui.xScale;
-			Vector2 offset = (touch.position - center) / radius;
-			if (offset.magnitude > 1)
-			{
-				offset = offset / offset.magnitude;
-			}
-			position = offset;
-			MoveKnob(center + offset * radius);
+			Follow(touch.position);
 		}
 	}
 
 	/// <summary>
-	/// Called when MoveR has just centred the stick where a touch began: the stick follows that
-	/// touch from its starting point.
+	/// The knob goes where the finger is, at most RADIUS from the centre; position is its offset.
+	/// </summary>
+	void Follow(Vector2 at)
+	{
+		float radius = RADIUS * AdjustGui.xScale;
+		Vector2 offset = (at - center) / radius;
+		if (offset.magnitude > 1)
+		{
+			offset = offset / offset.magnitude;
+		}
+		position = offset;
+		MoveKnob(center + offset * radius);
+	}
+
+	/// <summary>
+	/// Called when MoveR has just centred the stick where a touch (or, in the editor, the mouse)
+	/// went down: the stick follows it from its starting point.
 	/// </summary>
 	public void JoystickAdjust()
 	{
@@ -69,6 +83,11 @@ public class Joystick : MonoBehaviour
 				fingerId = touch.fingerId;
 				center = touch.position;
 			}
+		}
+		if (fingerId == -1)
+		{
+			fingerId = MOUSE;
+			center = Input.mousePosition;
 		}
 	}
 

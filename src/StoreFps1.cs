@@ -441,7 +441,7 @@ public class StoreFps1 : MonoBehaviour {
 
         // Level buttons are numbered 1 to levelCount on every page. The number shown is offset by
         // the page. For example, "Level3" on page 2 with 9 levels per page is level 3 + 9*2 = 21.
-        if (name.StartsWith("Level"))
+        if (name.StartsWith("Level") && name != "LevelBtn")
         {
             int curlevel = int.Parse(name.Replace("Level", "")) + levelCount * curPage;
             Debug.Log("level:" + curlevel);

@@ -48,11 +48,13 @@ public class Terrorist : RoleI
 	/// How long the current hold lasts.
 	/// </summary>
 	public float TIMELONG = 0;
-	public TAnimIndex tAnimIndex = new TAnimIndex();
+	public TAnimIndex tAnimIndex;
 	float preShootTime = -1000f;
 
 	void Awake()
 	{
+		// Made here, so that a clone does not share its template's.
+		tAnimIndex = new TAnimIndex();
 		man = GetComponent<NavMeshAgent>();
 		if (!man)
 		{
@@ -65,6 +67,11 @@ public class Terrorist : RoleI
 	{
 		if (GameR.gameState != GameState.FightState)
 		{
+			// Nobody walks on while the fight waits.
+			if (man)
+			{
+				man.Stop();
+			}
 			return;
 		}
 		switch (roleState)
@@ -166,20 +173,9 @@ public class Terrorist : RoleI
 			return;
 		}
 		preShootTime = Time.time;
-		if (Random.Range(0f, 1f) >= hitPlayRandom)
+		if (Random.Range(0f, 1f) < hitPlayRandom)
 		{
-			return;
-		}
-		PlayerR player = PlayerRManager.player;
-		player.blood -= attackforce;
-		GameObject pain = new GameObject("PainFade");
-		PainFade painFade = pain.AddComponent<PainFade>();
-		painFade.painFadeObj = pain;
-		painFade.FadeIn(Color.red, 0.5f);
-		if (player.blood <= 0)
-		{
-			player.blood = 0;
-			GameR.gameManager.GameOver(false, 0, 0);
+			HitPlayer(attackforce);
 		}
 	}
 
@@ -272,56 +268,11 @@ public class Terrorist : RoleI
 		}
 		RoleDIe();
 		blood = 0;
-		if (bHitHead)
-		{
-			QDT.qdt.ShowHeadShot();
-			GameSoundResPlayR.gameSoundResPlayR.PlayNiceSound();
-		}
-		switch (GameR.modeManager.curMode)
-		{
-		case GameMode.HostageRescue:
-			HostageRescueModeManager.killedCount++;
-			if (bHitHead)
-			{
-				HostageRescueModeManager.headshots++;
-			}
-			break;
-		case GameMode.BreakBomb:
-			BreakBombModeManager.killedCount++;
-			if (bHitHead)
-			{
-				BreakBombModeManager.headshots++;
-			}
-			break;
-		case GameMode.ZombieMode:
-			ZombieQModeManager.killedCount++;
-			if (bHitHead)
-			{
-				ZombieQModeManager.headshots++;
-			}
-			break;
-		case GameMode.EliteMode:
-			EliteQModeManager.killedCount++;
-			if (bHitHead)
-			{
-				EliteQModeManager.headshots++;
-			}
-			break;
-		default:
-			GangsterQModeManager.killedCount++;
-			if (bHitHead)
-			{
-				GangsterQModeManager.headshots++;
-			}
-			break;
-		}
-		QDT.qdt.showEnemyBlood(0f);
-		gameObject.tag = "GangstersDeath";
 		if (man)
 		{
 			Destroy(man);
 			man = null;
 		}
-		GameSoundResPlayR.gameSoundResPlayR.PlayGDie();
+		CountKill(bHitHead);
 	}
 }

@@ -3,5 +3,11 @@ public class UISprite : UIWidget
 {
 	public UIAtlas atlas;
 	public string spriteName;
-	public float fillAmount = 1f;
+	private float mFillAmount = 1f;
+
+	public float fillAmount
+	{
+		get { return mFillAmount; }
+		set { mFillAmount = UnityEngine.Mathf.Clamp01(value); }
+	}
 }

@@ -78,6 +78,7 @@ namespace UnityEngine
 			toDestroy.Clear();
 			building = false;
 			SceneManager.ResetScenes();
+			Application.quitRequested = false;
 			Time.ResetClock();
 			Input.EndFrame();
 		}
@@ -213,6 +214,14 @@ namespace UnityEngine
 		/// <summary>SendMessage: a method of that name taking the value, or taking nothing.</summary>
 		internal static void CallMessage(Behaviour b, string name, object value)
 		{
+			if (CallMessageMethod(b, name, value) is IEnumerator e && b is MonoBehaviour mb)
+			{
+				StartCoroutine(mb, e);
+			}
+		}
+
+		private static object CallMessageMethod(Behaviour b, string name, object value)
+		{
 			MethodInfo m = value == null ? null : Find(b.GetType(), name, 1);
 			if (m != null)
 			{
@@ -221,16 +230,17 @@ namespace UnityEngine
 				{
 					value = p.IsEnum ? Enum.Parse(p, s) : Convert.ChangeType(s, p, System.Globalization.CultureInfo.InvariantCulture);
 				}
-				Call(b, name, value);
+				return Call(b, name, value);
 			}
-			else if (Find(b.GetType(), name, 0) != null)
+			if (Find(b.GetType(), name, 0) != null)
 			{
-				Call(b, name);
+				return Call(b, name);
 			}
-			else if (value == null && Find(b.GetType(), name, 1) is MethodInfo one && one.GetParameters()[0].IsOptional)
+			if (value == null && Find(b.GetType(), name, 1) is MethodInfo one && one.GetParameters()[0].IsOptional)
 			{
-				Call(b, name, Type.Missing);
+				return Call(b, name, Type.Missing);
 			}
+			return null;
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
