@@ -21,12 +21,7 @@ public class RoleI : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		FindPlayer();
-	}
-
-	public static void FindPlayer()
-	{
-		if (!playerObj || !towardPlayer)
+		if (!playerObj || !playerObj.gameObject)
 		{
 			GameObject player = GameObject.FindGameObjectWithTag("Player");
 			if (player)
@@ -60,7 +55,7 @@ public class RoleI : MonoBehaviour
 	/// A blow that reached the player: the damage comes off its blood, the screen flashes red, and
 	/// blood 0 loses the round.
 	/// </summary>
-	public void HitPlayer(float damage)
+	protected void HitPlayer(float damage)
 	{
 		PlayerR player = PlayerRManager.player;
 		player.blood = Mathf.Max(0, player.blood - damage);
@@ -79,7 +74,7 @@ public class RoleI : MonoBehaviour
 	/// A role just died: it is tagged dead, the kill (and headshot) counts into the current mode's
 	/// manager, which then checks whether the round is won.
 	/// </summary>
-	public void CountKill(bool bHitHead)
+	protected void CountKill(bool bHitHead)
 	{
 		gameObject.tag = "GangstersDeath";
 		QDT.qdt.showEnemyBlood(0f);

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Runs one typed command against the scene that is loaded, then a few frames. A button's name
@@ -91,6 +92,16 @@ public static class Commands
 				Input.mousePosition = at;
 				Input.touches.Add(new Touch { position = at, phase = phase });
 				EngineLoop.Frame();
+				break;
+			case "scene":
+				// scene NAME: loads the scene of that name; the frames after the command load it.
+				SceneManager.LoadScene(Arg(w, 1));
+				break;
+			case "point":
+				// point X Y: the pointer is at (X, Y): NGUI's last event position in screen pixels, and
+				// the same numbers as its last world position (no camera here: one unit a pixel).
+				UICamera.lastEventPosition = new Vector2(Number(Arg(w, 1)), Number(Arg(w, 2)));
+				UICamera.lastWorldPosition = UICamera.lastEventPosition;
 				break;
 			case "gui":
 				GUI.Click(Number(Arg(w, 1)), Number(Arg(w, 2)));

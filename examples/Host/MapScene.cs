@@ -179,7 +179,6 @@ public static class MapScene
 		OverUI over = Panel<OverUI>("OverUI", out GameObject p);
 		over.qOver = p;
 		over.result = Label(p, "result");
-		over.mode = Label(p, "mode");
 		over.kills = Label(p, "kills");
 		over.headShots = Label(p, "headShots");
 		over.time = Label(p, "time");
