@@ -194,19 +194,6 @@ public static class MapScene
 		over.slider = Slider(p, "progress", null);
 	}
 
-	static void TryGunPanel()
-	{
-		TryGun tryGun = Panel<TryGun>("TryGun", out GameObject p);
-		tryGun.tryGunObj = p;
-		GameObject guns = Child(p, "gunS");
-		for (int i = 1; i <= 8; i++)
-		{
-			Child(guns, "Gun" + i);
-		}
-		Label(p, "name");
-		Label(p, "desc");
-		Buttons(p, () => tryGun.TryGunBtnResponse(BtnClick.btnname), "WatchTry", "Cancel");
-	}
 
 	/// <summary>
 	/// The text view of the ground: the player's blood, place and aim, then each living enemy's

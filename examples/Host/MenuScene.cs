@@ -151,19 +151,6 @@ public static class MenuScene
 		return exit;
 	}
 
-	private static void TryGunPanel()
-	{
-		TryGun tryGun = Panel<TryGun>("TryGun", out GameObject p);
-		tryGun.tryGunObj = p;
-		GameObject guns = Child(p, "gunS");
-		for (int i = 1; i <= 8; i++)
-		{
-			Child(guns, "Gun" + i);
-		}
-		Label(p, "name");
-		Label(p, "desc");
-		Buttons(p, () => tryGun.TryGunBtnResponse(BtnClick.btnname), "WatchTry", "Cancel");
-	}
 
 	private static void Store()
 	{

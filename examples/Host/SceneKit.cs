@@ -125,4 +125,21 @@ public static class SceneKit
 		}
 		return atlas;
 	}
+
+	/// <summary>
+	/// The try-gun offer, in the menu and in every map.
+	/// </summary>
+	public static void TryGunPanel()
+	{
+		TryGun tryGun = Panel<TryGun>("TryGun", out GameObject p);
+		tryGun.tryGunObj = p;
+		GameObject guns = Child(p, "gunS");
+		for (int i = 1; i <= 8; i++)
+		{
+			Child(guns, "Gun" + i);
+		}
+		Label(p, "name");
+		Label(p, "desc");
+		Buttons(p, () => tryGun.TryGunBtnResponse(BtnClick.btnname), "WatchTry", "Cancel");
+	}
 }
