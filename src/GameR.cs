@@ -43,13 +43,6 @@ public class GameR : MonoBehaviour
 			bSound = PreviewLabs.PlayerPrefs.GetBool(GameRBSound, true);
 			GameManager.GameStart();
 		}
-		// The sound player of the scene just loaded replaces the destroyed one.
-		GameSoundResR sound = GetComponent<GameSoundResR>();
-		if (sound != null)
-		{
-			GameSoundResR.gameSoundRes = sound;
-			gameSoundRes = sound;
-		}
 	}
 
 	public static void SetGameState(GameState gs)

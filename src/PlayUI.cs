@@ -65,22 +65,11 @@ public class PlayUI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Recommends a random shop gun (AK47 to Deagle) that the player does not own and that was not
-	/// the one recommended before, or NULL when there is none.
+	/// Recommends a random shop gun that the player does not own, or NULL when there is none.
 	/// </summary>
 	public void SetRecoWp()
 	{
-		int[] guns = new int[8];
-		int count = 0;
-		for (int i = 0; i < guns.Length; i++)
-		{
-			if (!GameR.weaponManager.GetWeapon(i).active && i != (int)recoGun)
-			{
-				guns[count] = i;
-				count++;
-			}
-		}
-		recoGun = count == 0 ? GUNS.NULL : (GUNS)guns[Random.Range(0, count)];
+		recoGun = (GUNS)WpRecommend.wpRecommendScript.ShowRandowGun();
 	}
 
 	/// <summary>

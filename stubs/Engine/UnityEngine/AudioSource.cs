@@ -23,10 +23,5 @@ namespace UnityEngine
 		{
 			played.Add(c);
 		}
-
-		internal override void ResetForClone()
-		{
-			base.ResetForClone();
-		}
 	}
 }

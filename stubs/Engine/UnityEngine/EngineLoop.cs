@@ -257,17 +257,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
-		{
-			foreach (Coroutine c in coroutines)
-			{
-				if (c.owner == owner)
-				{
-					c.done = true;
-				}
-			}
-		}
-
 		private static void StepCoroutine(Coroutine c)
 		{
 			if (c.done)

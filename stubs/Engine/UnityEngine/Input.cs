@@ -6,7 +6,6 @@ namespace UnityEngine
 	public static class Input
 	{
 		private static readonly HashSet<string> held = new HashSet<string>();
-		private static readonly HashSet<string> down = new HashSet<string>();
 		private static readonly HashSet<string> up = new HashSet<string>();
 		/// <summary>This frame's touches; cleared after each frame.</summary>
 		public static readonly List<Touch> touches = new List<Touch>();
@@ -20,7 +19,6 @@ namespace UnityEngine
 			if (pressed)
 			{
 				held.Add(name);
-				down.Add(name);
 			}
 			else
 			{
@@ -37,7 +35,6 @@ namespace UnityEngine
 
 		public static bool GetKey(string name) { return held.Contains(name.ToLowerInvariant()); }
 		public static bool GetKey(KeyCode key) { return GetKey(key.ToString()); }
-		public static bool GetKeyDown(KeyCode key) { return down.Contains(key.ToString().ToLowerInvariant()); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key.ToString().ToLowerInvariant()); }
 		public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
 		public static int touchCount { get { return touches.Count; } }
@@ -45,7 +42,6 @@ namespace UnityEngine
 
 		internal static void EndFrame()
 		{
-			down.Clear();
 			up.Clear();
 			touches.Clear();
 			mouseDown[0] = mouseDown[1] = mouseDown[2] = false;

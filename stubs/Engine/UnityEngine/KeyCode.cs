@@ -4,10 +4,6 @@ namespace UnityEngine
 	public enum KeyCode
 	{
 		None,
-		Escape,
-		W,
-		A,
-		S,
-		D
+		Escape
 	}
 }

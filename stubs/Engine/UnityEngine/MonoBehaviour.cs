@@ -10,11 +10,6 @@ namespace UnityEngine
 			return EngineLoop.StartCoroutine(this, routine);
 		}
 
-		public void StopAllCoroutines()
-		{
-			EngineLoop.StopCoroutines(this);
-		}
-
 		/// <summary>Calls the named method (private ones too) after delay seconds of scaled game time.</summary>
 		public void Invoke(string methodName, float time)
 		{

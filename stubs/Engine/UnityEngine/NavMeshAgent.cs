@@ -18,11 +18,6 @@ namespace UnityEngine
 			isStopped = true;
 		}
 
-		public float remainingDistance
-		{
-			get { return Vector3.Distance(transform.position, destination); }
-		}
-
 		private void Update()
 		{
 			if (!isStopped)

@@ -88,12 +88,6 @@ namespace UnityEngine
 			return v + q.w * t + Vector3.Cross(u, t);
 		}
 
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			float d = Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w);
-			return (float)(2.0 * Math.Acos(Math.Min(d, 1f))) * Mathf.Rad2Deg;
-		}
-
 		public override string ToString()
 		{
 			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);

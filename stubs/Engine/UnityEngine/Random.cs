@@ -20,10 +20,5 @@ namespace UnityEngine
 			double d = rng.NextDouble() * (1.0 + 1e-7);
 			return (float)(min + (max - min) * System.Math.Min(d, 1.0));
 		}
-
-		public static float value
-		{
-			get { return Range(0f, 1f); }
-		}
 	}
 }

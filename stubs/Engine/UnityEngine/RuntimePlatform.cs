@@ -4,7 +4,6 @@ namespace UnityEngine
 	public enum RuntimePlatform
 	{
 		WindowsEditor,
-		WindowsPlayer,
 		LinuxPlayer,
 		IPhonePlayer,
 		Android

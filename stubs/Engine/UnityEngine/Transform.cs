@@ -51,21 +51,6 @@ namespace UnityEngine
 			return b == 0 ? a : a / b;
 		}
 
-		public Transform root
-		{
-			get { return m_parent == null ? this : m_parent.root; }
-		}
-
-		public int childCount
-		{
-			get { return children.Count; }
-		}
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
-		}
-
 		/// <summary>Child by name or by a path such as "bottom/NextLevelBtn"; null when absent.</summary>
 		public Transform Find(string path)
 		{
@@ -112,16 +97,9 @@ namespace UnityEngine
 			set { localPosition = m_parent == null ? value : m_parent.InverseTransformPoint(value); }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 localEulerAngles
 		{
 			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
 		}
 
 		public Vector3 TransformPoint(Vector3 p)
@@ -155,16 +133,6 @@ namespace UnityEngine
 		public void RotateAround(Vector3 axis, float angle)
 		{
 			rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-		}
-
-		public void Rotate(float x, float y, float z)
-		{
-			localRotation = localRotation * Quaternion.Euler(x, y, z);
-		}
-
-		public void Translate(Vector3 v)
-		{
-			position = position + rotation * v;
 		}
 
 		public void LookAt(Vector3 target)
