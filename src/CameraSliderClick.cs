@@ -36,8 +36,8 @@ public class CameraSliderClick : MonoBehaviour
 		Transform t = player.transform;
 		float pitch = Pitch(t);
 		float newPitch = Mathf.Clamp(pitch + delta.y * GameR.sensitivityValue, -MAXPITCH, MAXPITCH);
-		t.RotateAround(t.right, pitch - newPitch);
-		t.RotateAround(Vector3.up, delta.x * GameR.sensitivityValue);
+		t.RotateAround(t.right, (pitch - newPitch) * Mathf.Deg2Rad);
+		t.RotateAround(Vector3.up, delta.x * GameR.sensitivityValue * Mathf.Deg2Rad);
 	}
 
 	/// <summary>

@@ -23,11 +23,11 @@ public class AdsTests : IDisposable
 	public AdsTests()
 	{
 		string root = AppContext.BaseDirectory;
-		while (!File.Exists(Path.Combine(root, "Game.slnx"))) {
+		while (!File.Exists(Path.Combine(root, "Game.slnx")))
+		{
 			root = Path.GetDirectoryName(root);
 		}
 		sample = Path.Combine(root, "stubs", "AdServer", "sample");
-		Application.platform = RuntimePlatform.LinuxPlayer;
 		Directory.CreateDirectory(dir);
 		Application.persistentDataPath = dir;
 		GameLc.packageName = "com.example.game";
@@ -99,7 +99,8 @@ public class AdsTests : IDisposable
 	private static void RunUntil(Func<bool> done)
 	{
 		DateTime end = DateTime.Now.AddSeconds(10);
-		while (!done() && DateTime.Now < end) {
+		while (!done() && DateTime.Now < end)
+		{
 			EngineLoop.Frame();
 			Thread.Sleep(5);
 		}
@@ -273,7 +274,8 @@ public class AdsTests : IDisposable
 		EngineLoop.Frame();
 		Assert.Equal(2, GUI.drawn.Count);
 
-		for (int shown = 1; shown <= 2; shown++) {
+		for (int shown = 1; shown <= 2; shown++)
+		{
 			GUI.Click(530, 150);
 			EngineLoop.Frame();
 			EngineLoop.Frame();
@@ -297,7 +299,8 @@ public class AdsTests : IDisposable
 
 		TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
 		silent.Start();
-		try {
+		try
+		{
 			NewRun();
 			AdsWL.Server = "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/wl/adswl";
 			Host();
@@ -307,7 +310,9 @@ public class AdsTests : IDisposable
 			EngineLoop.Run(0.3f);
 			Assert.Single(GUI.drawn);
 			Assert.Equal(-1, AdsWL.ret);
-		} finally {
+		}
+		finally
+		{
 			silent.Stop();
 		}
 

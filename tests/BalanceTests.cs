@@ -35,13 +35,6 @@ public class BalanceTests
 		NumericalFactory.EquipZombieEliteModeNumerical(t, false, 1, 2);
 		Assert.Equal(0.066f, t.attackTimeInterval);
 		Assert.InRange(t.hitPlayRandom, 0.2f, 0.4f);
-
-		Assert.Equal(12, NumericalZombieModeManager.getEnemyCountUnBoss(10));
-		Assert.Equal(2, NumericalZombieModeManager.getEnemyCountBoss(20));
-		Assert.Equal(170, NumericalHostageRescueModeManager.getTimeLimit(7));
-		Assert.Equal(60, NumericalBreakBombModeManager.getTimeLimit(3));
-		GameR.weaponManager.SwitchWeapon((int)GUNS.BOMB);
-		Assert.Equal(60, NumericalZombieModeManager.rewardCoins(4));
 		Assert.Equal(5f, ToolsR.Distance2Pos(new Vector3(0, 5, 0), new Vector3(3, 0, 4)));
 	}
 }

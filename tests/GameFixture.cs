@@ -12,7 +12,6 @@ public static class GameFixture
 	public static void FirstStart()
 	{
 		EngineLoop.Reset();
-		Application.platform = RuntimePlatform.LinuxPlayer;
 		GameManager.SetTestMode(false);
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 		NewStart();

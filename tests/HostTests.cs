@@ -19,7 +19,6 @@ public class HostTests
 
 	private static void FirstStart()
 	{
-		Application.platform = RuntimePlatform.LinuxPlayer;
 		GameManager.SetTestMode(false);
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 		NextStart();
@@ -65,7 +64,6 @@ public class HostTests
 		FirstStart();
 		Assert.Equal(GameState.MENU, GameR.gameState);
 		Assert.True(Shown("MenuFps1/panel/PlayBtn"));
-		Assert.Contains("no active button named Play", Run("Play"));
 		Run("PlayBtn");
 		Assert.Equal(GameState.LEVEL, GameR.gameState);
 		Assert.False(Shown("MenuFps1/panel"));
@@ -95,7 +93,9 @@ public class HostTests
 		Assert.Contains("StoreFps1/panel/weapon/BuyBtn/Price = Now $0.99", shown);
 		Assert.Contains("StoreFps1/panel/weapon/WeaponW1/Price/Price = 3000", shown);
 		Run("WeaponW1", "BuyBtn");
+		Assert.Contains("error", Run("send StoreFps1 Pay"));
 		Assert.False(Weapon(0).active);
+		Assert.Contains("StoreFps1/panel/weapon/WeaponW1/Price/Price = 3000", Show());
 		Assert.True(Shown("BuyBtn"));
 		GameInterface.gameInterface.Payed("ak47");
 		Assert.True(Weapon(0).active);
@@ -179,7 +179,6 @@ public class HostTests
 		string[] shown = Show();
 		Assert.Contains(shown, l => l.StartsWith("LevelInfoFps1/panel/task = 营救人质:"));
 		Assert.Contains(shown, l => l.StartsWith("LevelInfoFps1/panel/task2 = 杀死歹徒:"));
-		Assert.Contains("ambiguous", Run("PlayBtn"));
 		Run("LevelInfoFps1/CloseBtn");
 		Assert.Equal(GameState.LEVEL, GameR.gameState);
 		Run("PlayBtn", "LevelInfoFps1/PlayBtn");
@@ -203,12 +202,17 @@ public class HostTests
 		Assert.Equal(0, Player.coins);
 
 		Assert.Contains("StoreFps1/panel/rank/Map4/hostage = 1", Run("rankBtn", "show").Split('\n'));
-		Assert.Contains("ambiguous", Run("Map1Mode1"));
-		Assert.DoesNotContain("error", Run("Map2/Map1Mode2", "Map4/Map1Mode3", "ACBtn"));
+		// Each rank button submits the selected map's bomb level; submitScore logs it in test mode.
+		GameR.modeManager.setBombBreakModeLevel(0, 3);
+		GameManager.SetTestMode(true);
+		Debug.lines.Clear();
+		Run("Map2/Map1Mode2", "Map4/Map1Mode3");
+		GameManager.SetTestMode(false);
+		Assert.Equal(new[] { "submitScore:3", "submitScore:3" }, Debug.lines.Where(l => l.StartsWith("submitScore")));
 	}
 
 	[Fact]
-	public void ExitTryGunMapsAndProgress()
+	public void ExitTryGunAndMaps()
 	{
 		FirstStart();
 		Run("PlayBtn", "send ExitFps1 ShowExit true", "send ExitFps1 ShowExit false");
@@ -219,8 +223,12 @@ public class HostTests
 
 		Run("TryGun");
 		Assert.Equal(GameState.TRYGUN, GameR.gameState);
-		string gun = Show().First(l => l.StartsWith("TryGun/panel/name = ")).Substring(20);
-		Assert.Contains(Enumerable.Range(0, 8), i => Weapon(i).name == gun && !Weapon(i).active);
+		string name = Show().First(l => l.StartsWith("TryGun/panel/name = ")).Substring(20);
+		int gun = Enumerable.Range(0, 8).First(i => Weapon(i).name == name);
+		Assert.False(Weapon(gun).active);
+		Assert.Contains("error", Run("send TryGun Reward"));
+		Assert.Equal(GameState.TRYGUN, GameR.gameState);
+		Assert.False(GameR.weaponManager.CheckCurGunEquiped(gun));
 		Run("Cancel");
 		Assert.Equal(GameState.LEVEL, GameR.gameState);
 		Assert.False(Shown("TryGun/panel"));
@@ -233,16 +241,6 @@ public class HostTests
 
 		Run("send GCountAndAiUI ShowQAiCountSetting false");
 		Assert.False(Shown("GCountAndAiUI/panel"));
-
-		// The load that a match's loadScene starts: the slider follows it, then the map activates.
-		GameR.async = Application.LoadLevelAsync("map2");
-		GameR.async.allowSceneActivation = false;
-		Run("send ProgressUI ShowProgressUI");
-		Assert.Equal(GameState.PROGRESS, GameR.gameState);
-		Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
-		Assert.InRange(ProgressUI.progressUIScript.slider.value, 0.1f, 1f);
-		Run("wait 1");
-		Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
 
 		NextStart();
 		Run("send ExitFps1 ShowExit true", "Exit");

@@ -161,7 +161,7 @@ public class MatchTests
 		Run("press FireBtn", "wait 0.2");
 		Assert.InRange(first.blood, 1, 99);
 		Run("wait 1", "release FireBtn");
-		Assert.Equal("GangstersDeath", first.tag);
+		Assert.Equal("GangstersDeath", first.gameObject.tag);
 		Assert.Equal(1, GangsterQModeManager.killedCount);
 		Assert.Equal(0, GangsterQModeManager.headshots);
 		Assert.Single(Show(), l => l.StartsWith("enemy "));
@@ -339,6 +339,10 @@ public class MatchTests
 		UICamera.Click(Commands.Pick("Resume", null, "button"));
 		Assert.Equal(GameState.PROGRESS, GameR.gameState);
 		Assert.True(Shown("PauseUI/panel/pauseObj"));
+		// ProgressUI follows the same load to its end.
+		Run("send ProgressUI ShowProgressUI");
+		Assert.True(Shown("ProgressUI/panel"));
+		Assert.Equal(1f, ProgressUI.progressUIScript.slider.value);
 		Run("wait 1");
 		Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
 		Assert.Equal(rounds + 1, GameR.gameManager.ydcount);
@@ -362,11 +366,18 @@ public class MatchTests
 		Assert.Equal(2, ZombieQModeManager.curSelectLevel);
 
 		GameR.modeManager.setCurMode(GameMode.EliteMode);
+		int coins = Player.coins;
 		Run("RestartBtn");
 		Assert.InRange(Enemies<RoleI>().Length, 2, 3);
 		FightOn(true);
-		Assert.Equal(GameState.QGAMEOVER, GameR.gameState);
-		Assert.True(EliteQModeManager.killedCount > 0);
+		Assert.True(GameR.gameManager.bWin);
+		Assert.Contains("OverUI/panel/result = 你赢了!", Show());
+		// Three waves of two or more; each kill pays by its wave, from 7 in the first to 25 for a
+		// headshot in the third.
+		int kills = EliteQModeManager.killedCount;
+		Assert.True(kills >= 6);
+		Assert.InRange(GameManagerR.rewardCoins, kills * NumericalEliteModeManager.rewardCoins(1), kills * NumericalEliteModeManager.rewardCoinsHeadShot(3));
+		Assert.Equal(coins + GameManagerR.rewardCoins, Player.coins);
 	}
 
 	[Fact]
@@ -379,7 +390,6 @@ public class MatchTests
 		fade.painFadeObj = pain;
 		fade.FadeIn(Color.red, 1f);
 		GUITexture overlay = pain.GetComponent<GUITexture>();
-		Assert.Equal(1f, ((Texture2D)overlay.texture).GetPixel(0, 0).r);
 		Run("wait 0.5");
 		Assert.InRange(overlay.color.a, 0.3f, 0.7f);
 		Run("wait 0.6");

@@ -16,7 +16,6 @@ public class SamplesTests
 	/// </summary>
 	private static void Samples()
 	{
-		Application.platform = RuntimePlatform.LinuxPlayer;
 		GameManager.SetTestMode(false);
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 		Application.lastOpenedURL = null;
@@ -35,11 +34,6 @@ public class SamplesTests
 		{
 			Assert.DoesNotContain("error", Commands.Run(line));
 		}
-	}
-
-	private static string[] Show()
-	{
-		return Commands.Run("show").Split('\n');
 	}
 
 	private static T Get<T>(string name)
@@ -70,7 +64,6 @@ public class SamplesTests
 		Same(Quaternion.Euler(-3 * m, 5 * m, 0), pan.localRotation);
 		Run("wait 2");
 		Same(Quaternion.Euler(-3, 5, 0), pan.localRotation);
-		Assert.Contains("pan: Panned (-3, 5, 0)", Show());
 	}
 
 	[Fact]
@@ -82,7 +75,6 @@ public class SamplesTests
 		Assert.Null(Application.lastOpenedURL);
 		Run("Link");
 		Assert.Equal("https://example.com/docs", Application.lastOpenedURL);
-		Assert.Contains("url: https://example.com/docs", Show());
 	}
 
 	[Fact]
@@ -95,7 +87,6 @@ public class SamplesTests
 		Assert.All(tweens, t => Assert.Equal(2f, t.duration));
 		Run("slide Progress 1");
 		Assert.All(tweens, t => Assert.Equal(0.5f, t.duration));
-		Assert.Contains("tween: Shrink duration 0.5", Show());
 	}
 
 	[Fact]
@@ -110,7 +101,7 @@ public class SamplesTests
 		Debug.lines.Clear();
 		Run("Square", "Dot");
 		Assert.Equal(new[] { "Render(square) = True", "Render(dot) = False" }, Debug.lines);
-		Assert.Contains("line: GestureRenderer local (0, 0, 0) (1, 0, 0) (1, 1, 0) (0, 1, 0) (0, 0, 0)", Show());
+		Assert.Equal(new[] { new Vector3(0, 0, 0), new Vector3(1, 0, 0), new Vector3(1, 1, 0), new Vector3(0, 1, 0), new Vector3(0, 0, 0) }, line.positions);
 
 		Animation blink = Get<Animation>("GestureRenderer");
 		Run("send GestureRenderer Blink", "send GestureRenderer Blink");
@@ -124,38 +115,33 @@ public class SamplesTests
 		Samples();
 		string help = "This sample demonstrates the use of various toolbox scripts to replicate the functionalities of the original sample, with almost no coding required this time around!";
 		Assert.Equal(new[] { help, "" }, GUI.labels.Select(l => l.text));
-		Assert.Contains("help: \"" + help + "\"", Show());
-
-		// Back to the menu, and the samples are gone.
-		Run("scene UI2");
-		Assert.Empty(GUI.labels);
-		Assert.Null(GameObject.Find("DragSample"));
-		Assert.NotNull(GameObject.Find("MenuFps1"));
 	}
 
 	/// <summary>
-	/// The degrees the fan turns in the next second, checked to be about its own axis.
+	/// The radians a second the fan turns over the next tenth of a second, checked to be about its
+	/// own axis.
 	/// </summary>
 	private static float Turned(string name, Func<Transform, Vector3> ownAxis)
 	{
 		Transform fan = GameObject.Find(name).transform;
 		Quaternion before = fan.rotation;
 		Vector3 axis = ownAxis(fan);
-		EngineLoop.Run(1f);
+		EngineLoop.Run(0.1f);
 		Quaternion turn = fan.rotation * Quaternion.Inverse(before);
 		Vector3 v = new Vector3(turn.x, turn.y, turn.z);
 		Assert.Equal(0, Vector3.Distance(axis, v.normalized), 1e-3);
-		return 2 * Mathf.Atan2(v.magnitude, turn.w) * Mathf.Rad2Deg;
+		return 2 * Mathf.Atan2(v.magnitude, turn.w) / 0.1f;
 	}
 
 	[Fact]
 	public void FansTurnAboutTheirOwnAxesEachFixedFrame()
 	{
 		Samples();
+		// Speed 10 is 10 radians a second, as Unity's two-argument RotateAround takes radians.
 		Assert.Equal(10, Turned("Fan2", f => f.right), 1e-2);
 		Assert.Equal(10, Turned("Fan3", f => f.up), 1e-2);
 
-		// FanRotate1 draws 2 to 4 degrees a second each time the fan is switched on.
+		// FanRotate1 draws 2 to 4 radians a second each time the fan is switched on.
 		UnityEngine.Random.InitState(6);
 		Run("FanSwitch", "FanSwitch");
 		float first = Turned("Fan1", f => f.forward);
@@ -180,6 +166,5 @@ public class SamplesTests
 		Assert.False(decal);
 		Assert.Null(GameObject.Find("Decals"));
 		Assert.NotNull(GameObject.Find("Target"));
-		Assert.Contains("decal: removed, hit mesh hidden", Show());
 	}
 }

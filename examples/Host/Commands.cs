@@ -64,7 +64,15 @@ public static class Commands
 				break;
 			case "send":
 				// send OBJECT METHOD [ARG]: the engine turns a text ARG into the parameter's type.
-				Pick(Arg(w, 1), null, "object").SendMessage(Arg(w, 2), w.Length > 3 ? Rest(line, 3) : null);
+				GameObject target = Pick(Arg(w, 1), null, "object");
+				string method = Arg(w, 2);
+				// Only the store's paid answer or a watched ad runs these; the host delivers neither.
+				if ((target.GetComponent<StoreFps1>() != null && (method == "Pay" || method == "Reward" || method == "Reward2"))
+					|| (target.GetComponent<TryGun>() != null && method == "Reward"))
+				{
+					throw new InvalidOperationException(method + " runs only on a payment or a watched ad, which the host does not deliver");
+				}
+				target.SendMessage(method, w.Length > 3 ? Rest(line, 3) : null);
 				break;
 			case "slide":
 				Pick(Arg(w, 1), g => g.GetComponent<UISlider>() != null, "slider").GetComponent<UISlider>().value = Number(Arg(w, 2));
@@ -122,8 +130,8 @@ public static class Commands
 	}
 
 	/// <summary>
-	/// state, coins, each active label as path = text, the IMGUI textures drawn in the last frame,
-	/// then what the scene adds.
+	/// state, coins, each active label as path = text and slider as path slider = value, the IMGUI
+	/// textures drawn in the last frame, then what the scene adds.
 	/// </summary>
 	public static void Show(StringBuilder o)
 	{
@@ -134,6 +142,10 @@ public static class Commands
 			foreach (UILabel label in go.GetComponents<UILabel>())
 			{
 				o.AppendLine(path + " = " + (label.text ?? "").Replace("\r", "").Replace("\n", "\\n"));
+			}
+			foreach (UISlider slider in go.GetComponents<UISlider>())
+			{
+				o.AppendLine(path + " slider = " + slider.value.ToString(CultureInfo.InvariantCulture));
 			}
 		}
 		foreach (var (rect, texture) in GUI.drawn)

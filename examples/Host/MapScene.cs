@@ -72,6 +72,10 @@ public static class MapScene
 		qdt.enemyBlood = Slider(p, "enemyBlood", null);
 		qdt.headShotObj = Child(p, "headShot");
 		Over();
+		// Follows the load that PauseUI's Exit or OverUI's RestartBtn and NextLevelBtn start.
+		ProgressUI progress = Panel<ProgressUI>("ProgressUI", out p);
+		progress.progressUI = p;
+		progress.slider = Slider(p, "progress", null);
 		TryGunPanel();
 		Panel<WpRecommend>("WpRecommend", out p).wpRecommendObj = p;
 		Panel<PlayRateFps1>("PlayRateFps1", out p).playRateObj = p;

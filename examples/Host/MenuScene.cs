@@ -60,9 +60,6 @@ public static class MenuScene
 		info.slider = Slider(p, "progress", null);
 		Buttons(p, info.OnClick, "PlayBtn", "CloseBtn");
 		TryGunPanel();
-		ProgressUI progress = Panel<ProgressUI>("ProgressUI", out p);
-		progress.progressUI = p;
-		progress.slider = Slider(p, "progress", null);
 		GCountAndAiUI count = Panel<GCountAndAiUI>("GCountAndAiUI", out p);
 		count.settingGCAIUI = p;
 		count.eCount = Label(p, "eCount");

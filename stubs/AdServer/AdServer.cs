@@ -52,9 +52,12 @@ public class AdServer
 		while (listener.IsListening)
 		{
 			HttpListenerContext context;
-			try {
+			try
+			{
 				context = await listener.GetContextAsync();
-			} catch (Exception) {
+			}
+			catch (Exception)
+			{
 				return;
 			}
 			_ = Task.Run(() => Answer(context));
@@ -64,10 +67,13 @@ public class AdServer
 	private void Answer(HttpListenerContext context)
 	{
 		HttpListenerResponse response = context.Response;
-		try {
+		try
+		{
 			byte[] body = new byte[0];
-			if (context.Request.HttpMethod == "POST") {
-				using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8)) {
+			if (context.Request.HttpMethod == "POST")
+			{
+				using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+				{
 					lastRequest = reader.ReadToEnd();
 				}
 				Console.WriteLine("POST " + context.Request.Url.AbsolutePath + " " + lastRequest);
@@ -75,21 +81,30 @@ public class AdServer
 				JsonSerializerOptions options = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 				body = Encoding.UTF8.GetBytes(reply ?? JsonSerializer.Serialize(new { rc = 0, msg = "ok", data = data }, options));
 				response.ContentType = "application/json";
-			} else {
+			}
+			else
+			{
 				// Only a plain file name inside the image folder is served.
 				string path = Path.Combine(imageDir, Path.GetFileName(Uri.UnescapeDataString(context.Request.Url.AbsolutePath)));
-				if (File.Exists(path)) {
+				if (File.Exists(path))
+				{
 					body = File.ReadAllBytes(path);
-				} else {
+				}
+				else
+				{
 					response.StatusCode = 404;
 				}
 				Console.WriteLine("GET " + context.Request.Url.AbsolutePath + " " + response.StatusCode);
 			}
 			response.ContentLength64 = body.Length;
 			response.OutputStream.Write(body, 0, body.Length);
-		} catch (Exception e) {
+		}
+		catch (Exception e)
+		{
 			Console.WriteLine(e.Message);
-		} finally {
+		}
+		finally
+		{
 			response.Close();
 		}
 	}

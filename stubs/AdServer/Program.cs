@@ -8,7 +8,8 @@ class Program
 	static int Main(string[] args)
 	{
 		int port;
-		if (args.Length != 3 || !int.TryParse(args[0], out port) || !File.Exists(args[1]) || !Directory.Exists(args[2])) {
+		if (args.Length != 3 || !int.TryParse(args[0], out port) || !File.Exists(args[1]) || !Directory.Exists(args[2]))
+		{
 			Console.Error.WriteLine("usage: AdServer <port> <list.xml> <image folder>");
 			return 2;
 		}

@@ -7,8 +7,11 @@ namespace UnityEngine
 {
 	public static class Application
 	{
-		/// <summary>Never the Windows editor unless a test sets it.</summary>
-		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
+		/// <summary>Never the Windows editor.</summary>
+		public static RuntimePlatform platform
+		{
+			get { return RuntimePlatform.LinuxPlayer; }
+		}
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
 		private static string m_persistentDataPath;
 		/// <summary>Set by Quit; the host stops when it sees it.</summary>

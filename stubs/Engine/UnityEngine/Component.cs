@@ -1,5 +1,4 @@
 // Stand-in for Unity's Component: the part of a GameObject that scripts derive from.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -18,12 +17,6 @@ namespace UnityEngine
 			get { return m_go.transform; }
 		}
 
-		public string tag
-		{
-			get { return m_go.tag; }
-			set { m_go.tag = value; }
-		}
-
 		public override string name
 		{
 			get { return m_go.name; }
@@ -33,16 +26,6 @@ namespace UnityEngine
 		public T GetComponent<T>()
 		{
 			return m_go.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return m_go.GetComponent(type);
-		}
-
-		public T[] GetComponents<T>()
-		{
-			return m_go.GetComponents<T>();
 		}
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)

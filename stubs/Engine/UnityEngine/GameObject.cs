@@ -12,10 +12,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -57,11 +53,6 @@ namespace UnityEngine
 			{
 				EngineLoop.ActivationChanged(this, !was);
 			}
-		}
-
-		internal void SetActiveQuiet(bool value)
-		{
-			m_active = value;
 		}
 
 		public T GetComponent<T>()

@@ -10,7 +10,6 @@ namespace UnityEngine
 		/// <summary>This frame's touches; cleared after each frame.</summary>
 		public static readonly List<Touch> touches = new List<Touch>();
 		public static Vector3 mousePosition;
-		private static readonly bool[] mouseDown = new bool[3];
 
 		/// <summary>Host side: a key goes down (held) or comes up.</summary>
 		public static void SetKey(string name, bool pressed)
@@ -27,16 +26,10 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Host side: a mouse button goes down this frame at the mouse position.</summary>
-		public static void SetMouseButtonDown(int button)
-		{
-			mouseDown[button] = true;
-		}
-
 		public static bool GetKey(string name) { return held.Contains(name.ToLowerInvariant()); }
-		public static bool GetKey(KeyCode key) { return GetKey(key.ToString()); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key.ToString().ToLowerInvariant()); }
-		public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
+		/// <summary>The host presses no mouse button; it feeds touches.</summary>
+		public static bool GetMouseButtonDown(int button) { return false; }
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 
@@ -44,7 +37,6 @@ namespace UnityEngine
 		{
 			up.Clear();
 			touches.Clear();
-			mouseDown[0] = mouseDown[1] = mouseDown[2] = false;
 		}
 	}
 }

@@ -25,11 +25,6 @@ namespace UnityEngine
 			pixels[y * width + x] = color;
 		}
 
-		public Color GetPixel(int x, int y)
-		{
-			return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)];
-		}
-
 		public Color[] GetPixels()
 		{
 			return (Color[])pixels.Clone();

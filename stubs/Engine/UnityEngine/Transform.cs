@@ -129,10 +129,10 @@ namespace UnityEngine
 			get { return rotation * Vector3.up; }
 		}
 
-		/// <summary>Turns about an axis through the object's own position by angle degrees.</summary>
+		/// <summary>Turns about an axis through the object's own position by angle radians.</summary>
 		public void RotateAround(Vector3 axis, float angle)
 		{
-			rotation = Quaternion.AngleAxis(angle, axis) * rotation;
+			rotation = Quaternion.AngleAxis(angle * Mathf.Rad2Deg, axis) * rotation;
 		}
 
 		public void LookAt(Vector3 target)
