@@ -33,7 +33,6 @@ public class PlayerR
 	/// Competitive wins on the map last given to getCTJ.
 	/// </summary>
 	public int CWin;
-	public int killCount;
 	public int shoothited;
 	public int shootCount;
 	public int rateCount;
@@ -46,7 +45,6 @@ public class PlayerR
 		curSelectedMainGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedMainGun, (int)GUNS.GUN0);
 		curSelectedSubGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedSubGun, (int)GUNS.SHOTGUN);
 		curSelectedGun = curSelectedMainGun;
-		killCount = PreviewLabs.PlayerPrefs.GetInt(PlayerRKillCount, 0);
 		rateCount = PreviewLabs.PlayerPrefs.GetInt(PlayerRRateCount, 0);
 		bGift1 = PreviewLabs.PlayerPrefs.GetBool(PlayerRGift1, false);
 	}
@@ -119,8 +117,8 @@ public class PlayerR
 
 	public void AddKillCount(int kills)
 	{
-		killCount += kills;
-		SaveInt(PlayerRKillCount, killCount);
+		AddInt(PlayerRKillCount, kills);
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 
 	public void AddRateCount()

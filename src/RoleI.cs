@@ -15,13 +15,43 @@ public class RoleI : MonoBehaviour
 	/// </summary>
 	public static Transform playerObj;
 
+	public float blood = 100f;
+	public float attackforce = 1f;
+	/// <summary>
+	/// Seconds between two attacks.
+	/// </summary>
+	public float attackTimeInterval = 1f;
+	/// <summary>
+	/// Chance (0 to 1) that an attack hits the player.
+	/// </summary>
+	public float hitPlayRandom = 0f;
+	public NavMeshAgent man;
+	float preShootTime = -1000f;
+
+	/// <summary>
+	/// Attacks once every attackTimeInterval seconds. An attack hits with chance hitPlayRandom, takes
+	/// attackforce from the player's blood and flashes the screen red; blood 0 loses the round.
+	/// </summary>
+	public void ShootGun()
+	{
+		if (Time.time - preShootTime < attackTimeInterval)
+		{
+			return;
+		}
+		preShootTime = Time.time;
+		if (Random.Range(0f, 1f) < hitPlayRandom)
+		{
+			HitPlayer(attackforce);
+		}
+	}
+
 	/// <summary>
 	/// The first role of a scene finds the player (tag "Player"); the statics of an earlier scene
 	/// read as missing once their objects are destroyed.
 	/// </summary>
 	void Start()
 	{
-		if (!playerObj || !playerObj.gameObject)
+		if (!playerObj)
 		{
 			GameObject player = GameObject.FindGameObjectWithTag("Player");
 			if (player)

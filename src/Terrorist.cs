@@ -21,24 +21,13 @@ public class Terrorist : RoleI
 	const float WANDERDISTANCE = 10f;
 
 	public GangsterType gtType = GangsterType.AK47;
-	public float attackforce = 1f;
 	/// <summary>
 	/// Multiplies the damage the player's shots deal.
 	/// </summary>
 	public float defense = 1f;
-	public float blood = 100f;
-	/// <summary>
-	/// Seconds between two shots.
-	/// </summary>
-	public float attackTimeInterval = 1f;
 	public float roleAi = 0f;
-	/// <summary>
-	/// Chance (0 to 1) that a shot hits the player.
-	/// </summary>
-	public float hitPlayRandom = 0f;
 	public RoleState roleState = RoleState.FindingPlayer;
 
-	public NavMeshAgent man;
 	public Vector3 destination;
 	/// <summary>
 	/// When the current hold began; 0 while no hold is timed.
@@ -49,7 +38,6 @@ public class Terrorist : RoleI
 	/// </summary>
 	public float TIMELONG = 0;
 	public TAnimIndex tAnimIndex;
-	float preShootTime = -1000f;
 
 	void Awake()
 	{
@@ -60,7 +48,6 @@ public class Terrorist : RoleI
 		{
 			man = gameObject.AddComponent<NavMeshAgent>();
 		}
-		destination = transform.position;
 	}
 
 	void Update()
@@ -160,23 +147,6 @@ public class Terrorist : RoleI
 		look.y = transform.position.y;
 		transform.LookAt(look);
 		return true;
-	}
-
-	/// <summary>
-	/// Fires once every attackTimeInterval seconds. A shot hits with chance hitPlayRandom, takes
-	/// attackforce from the player's blood and flashes the screen red; blood 0 loses the round.
-	/// </summary>
-	public void ShootGun()
-	{
-		if (Time.time - preShootTime < attackTimeInterval)
-		{
-			return;
-		}
-		preShootTime = Time.time;
-		if (Random.Range(0f, 1f) < hitPlayRandom)
-		{
-			HitPlayer(attackforce);
-		}
 	}
 
 	public void ChangeRoleState(RoleState roleState)

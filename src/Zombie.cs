@@ -12,23 +12,10 @@ public class Zombie : RoleI
 	public const float ATTACKDISTANCE = 1.5f;
 
 	public ZMB zmb = ZMB.Normal;
-	public float blood = 100f;
 	/// <summary>
 	/// Its blood when whole, for the enemy blood bar.
 	/// </summary>
 	public float maxBlood = 100f;
-	public float attackforce = 1f;
-	/// <summary>
-	/// Seconds between two strikes.
-	/// </summary>
-	public float attackTimeInterval = 1f;
-	/// <summary>
-	/// Chance (0 to 1) that a strike hits the player.
-	/// </summary>
-	public float hitPlayRandom = 1f;
-	public NavMeshAgent man;
-	float preAttackTime = -1000f;
-	bool bDead;
 
 	void Awake()
 	{
@@ -56,7 +43,7 @@ public class Zombie : RoleI
 	/// </summary>
 	void Update()
 	{
-		if (bDead || !RoleI.playerObj)
+		if (!man || !RoleI.playerObj)
 		{
 			return;
 		}
@@ -75,14 +62,7 @@ public class Zombie : RoleI
 			return;
 		}
 		man.Stop();
-		if (Time.time - preAttackTime >= attackTimeInterval)
-		{
-			preAttackTime = Time.time;
-			if (Random.Range(0f, 1f) < hitPlayRandom)
-			{
-				HitPlayer(attackforce);
-			}
-		}
+		ShootGun();
 	}
 
 	/// <summary>
@@ -91,7 +71,7 @@ public class Zombie : RoleI
 	/// </summary>
 	void Killed(bool bHitHead)
 	{
-		if (bDead)
+		if (!man)
 		{
 			return;
 		}
@@ -104,12 +84,8 @@ public class Zombie : RoleI
 			return;
 		}
 		blood = 0;
-		bDead = true;
-		if (man)
-		{
-			Destroy(man);
-			man = null;
-		}
+		Destroy(man);
+		man = null;
 		CountKill(bHitHead);
 	}
 }

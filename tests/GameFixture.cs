@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -12,9 +13,51 @@ public static class GameFixture
 	public static void FirstStart()
 	{
 		EngineLoop.Reset();
+		NewSaves();
+		NewStart();
+	}
+
+	/// <summary>
+	/// A new save folder, test mode off.
+	/// </summary>
+	public static void NewSaves()
+	{
 		GameManager.SetTestMode(false);
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
-		NewStart();
+	}
+
+	/// <summary>
+	/// A run of the host as Program starts it, on the saves the last run left (NewSaves first for a
+	/// first run).
+	/// </summary>
+	public static void HostStart()
+	{
+		EngineLoop.Reset();
+		GameR.weaponManager = null;
+		GameR.gameState = GameState.MENU;
+		MenuFps1.bStarted = false;
+		PreviewLabs.PlayerPrefs.Reload();
+		Program.Start();
+	}
+
+	public static PlayerR Player
+	{
+		get { return PlayerRManager.player; }
+	}
+
+	public static string Run(params string[] lines)
+	{
+		return string.Join("\n", lines.Select(Commands.Run));
+	}
+
+	public static string[] Show()
+	{
+		return Commands.Run("show").Split('\n');
+	}
+
+	public static bool Shown(string name)
+	{
+		return Commands.Active().Any(a => a.path == name || a.path.EndsWith("/" + name));
 	}
 
 	public static void NewStart()

@@ -1,9 +1,8 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static GameFixture;
 
 /// <summary>
 /// The menu scene's jobs, through scene 0 as the example host builds it and the commands a
@@ -12,45 +11,10 @@ using Xunit;
 [Collection("Game")]
 public class HostTests
 {
-	private static PlayerR Player
-	{
-		get { return PlayerRManager.player; }
-	}
-
 	private static void FirstStart()
 	{
-		GameManager.SetTestMode(false);
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
-		NextStart();
-	}
-
-	/// <summary>
-	/// A new run of the host on the same saved data.
-	/// </summary>
-	private static void NextStart()
-	{
-		EngineLoop.Reset();
-		Application.quitRequested = false;
-		GameR.weaponManager = null;
-		GameR.gameState = GameState.MENU;
-		MenuFps1.bStarted = false;
-		PreviewLabs.PlayerPrefs.Reload();
-		Program.Start();
-	}
-
-	private static string Run(params string[] lines)
-	{
-		return string.Join("\n", lines.Select(Commands.Run));
-	}
-
-	private static string[] Show()
-	{
-		return Commands.Run("show").Split('\n');
-	}
-
-	private static bool Shown(string name)
-	{
-		return Commands.Active().Any(a => a.path == name || a.path.EndsWith("/" + name));
+		GameFixture.NewSaves();
+		GameFixture.HostStart();
 	}
 
 	private static WeaponR Weapon(int i)
@@ -242,7 +206,7 @@ public class HostTests
 		Run("send GCountAndAiUI ShowQAiCountSetting false");
 		Assert.False(Shown("GCountAndAiUI/panel"));
 
-		NextStart();
+		GameFixture.HostStart();
 		Run("send ExitFps1 ShowExit true", "Exit");
 		Assert.True(Application.quitRequested);
 	}
@@ -328,7 +292,7 @@ public class HostTests
 		Assert.False(Shown("NewPGiftUI/libao"));
 		Run("send NewPGiftUI ShowNewPGiftUI true");
 		Assert.Equal(GameState.MENU, GameR.gameState);
-		NextStart();
+		GameFixture.HostStart();
 		Run("send NewPGiftUI ShowNewPGiftUI true");
 		Assert.False(Shown("NewPGiftUI/panel"));
 		Assert.False(Shown("NewPGiftUI/libao"));
@@ -346,7 +310,7 @@ public class HostTests
 		GameR.modeManager.setStars(GameMode.BreakBomb, 2, 1, 3);
 		int coins = Player.coins;
 
-		NextStart();
+		GameFixture.HostStart();
 		Assert.Equal(GameState.MENU, GameR.gameState);
 		Assert.Equal(coins, Player.coins);
 		Assert.True(Weapon(0).active);

@@ -1,10 +1,10 @@
-using System;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static GameFixture;
 
 /// <summary>
 /// The match's jobs, from the host's menu through its map scenes and the commands a person types.
@@ -12,44 +12,22 @@ using Xunit;
 [Collection("Game")]
 public class MatchTests
 {
-	private static PlayerR Player
-	{
-		get { return PlayerRManager.player; }
-	}
-
 	/// <summary>
 	/// A first run of the host, on the store's level page of the given mode, with the statics of
 	/// the match as a new run has them.
 	/// </summary>
 	private static void Menu(int seed, string mode)
 	{
-		GameFixture.FirstStart();
+		GameFixture.NewSaves();
 		UnityEngine.Random.InitState(seed);
-		GameR.gameState = GameState.MENU;
-		MenuFps1.bStarted = false;
 		OverUI.playCount = 0;
 		FireBtnClick.bPressedFireBtn = false;
 		CameraSliderClick.bClickCameraSlider = false;
 		GangsterQModeManager.eCount = 2;
 		GangsterQModeManager.ai = 50;
 		ZombieQModeManager.curSelectLevel = 1;
-		Program.Start();
+		GameFixture.HostStart();
 		Run("PlayBtn", mode);
-	}
-
-	private static string Run(params string[] lines)
-	{
-		return string.Join("\n", lines.Select(Commands.Run));
-	}
-
-	private static string[] Show()
-	{
-		return Commands.Run("show").Split('\n');
-	}
-
-	private static bool Shown(string path)
-	{
-		return Commands.Active().Any(a => a.path.EndsWith(path));
 	}
 
 	private static T[] Enemies<T>() where T : Component
@@ -248,8 +226,8 @@ public class MatchTests
 		Assert.True(GameR.gameManager.bWin);
 		int reward = NumericalBreakBombModeManager.rewardCoins(2, 0, BreakBombModeManager.ai);
 		Assert.Equal(1000 + reward, Player.coins);
-		Assert.Contains("OverUI/panel/reward = " + reward, Show());
 		string[] shown = Show();
+		Assert.Contains("OverUI/panel/reward = " + reward, shown);
 		Assert.Contains("OverUI/panel/kills = 2", shown);
 		Assert.Contains("OverUI/panel/headShots = 0", shown);
 		int played = (int)(Time.time - BreakBombModeManager.playTime);

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -16,24 +15,15 @@ public class SamplesTests
 	/// </summary>
 	private static void Samples()
 	{
-		GameManager.SetTestMode(false);
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 		Application.lastOpenedURL = null;
-		EngineLoop.Reset();
-		GameR.weaponManager = null;
-		GameR.gameState = GameState.MENU;
-		MenuFps1.bStarted = false;
-		PreviewLabs.PlayerPrefs.Reload();
-		Program.Start();
+		GameFixture.NewSaves();
+		GameFixture.HostStart();
 		Run("point 400 240", "scene samples");
 	}
 
 	private static void Run(params string[] lines)
 	{
-		foreach (string line in lines)
-		{
-			Assert.DoesNotContain("error", Commands.Run(line));
-		}
+		Assert.DoesNotContain("error", GameFixture.Run(lines));
 	}
 
 	private static T Get<T>(string name)

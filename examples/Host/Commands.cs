@@ -24,7 +24,7 @@ public static class Commands
 	/// <summary>
 	/// Seconds of frames run after each command.
 	/// </summary>
-	public static float settle = 0.1f;
+	public const float settle = 0.1f;
 
 	/// <summary>
 	/// Runs the command and returns what it prints: "show"'s lines or an error line.
@@ -133,7 +133,7 @@ public static class Commands
 	/// state, coins, each active label as path = text and slider as path slider = value, the IMGUI
 	/// textures drawn in the last frame, then what the scene adds.
 	/// </summary>
-	public static void Show(StringBuilder o)
+	private static void Show(StringBuilder o)
 	{
 		o.AppendLine("state: " + GameR.gameState);
 		o.AppendLine("coins: " + (PlayerRManager.player == null ? "-" : "" + PlayerRManager.player.coins));

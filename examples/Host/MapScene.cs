@@ -198,7 +198,6 @@ public static class MapScene
 		over.slider = Slider(p, "progress", null);
 	}
 
-
 	/// <summary>
 	/// The text view of the ground: the player's blood, place and aim, then each living enemy's
 	/// distance, bearing from where the player faces (+ to the right) and the aim up or down at

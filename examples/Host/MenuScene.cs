@@ -148,7 +148,6 @@ public static class MenuScene
 		return exit;
 	}
 
-
 	private static void Store()
 	{
 		StoreFps1 s = Panel<StoreFps1>("StoreFps1", out GameObject p, false);
@@ -164,7 +163,7 @@ public static class MenuScene
 		}
 		Buttons(p, click, "PlayBtn", "ExitBtn", "CoinsBtn", "ACBtn");
 		s.giftObj = Button(p, "TryGun", click);
-		s.wVFreeCoinsBtn = Button(p, "WVFreeCoinsBtn", click);
+		Button(p, "WVFreeCoinsBtn", click);
 		s.slider = Slider(p, "progress", null);
 		s.slider.gameObject.SetActive(false);
 		s.shopFps1 = Child(p, "shop");

@@ -39,7 +39,6 @@ public static class Program
 			SceneManager.Register(i, "map" + i, MapScene.Build);
 		}
 		SceneManager.Register(6, "samples", SamplesScene.Build);
-		Commands.quit = false;
 		SceneManager.LoadScene(0);
 		EngineLoop.Run(Commands.settle);
 	}

@@ -17,7 +17,7 @@ public static class SceneKit
 	/// <summary>
 	/// The atlas that new sprites take.
 	/// </summary>
-	public static UIAtlas atlas;
+	private static UIAtlas atlas;
 
 	public static GameObject Root(string name)
 	{
@@ -107,7 +107,7 @@ public static class SceneKit
 	/// An atlas with a blank sprite for every sprite name in the game's data files, and the extra
 	/// names given.
 	/// </summary>
-	public static UIAtlas Atlas(params string[] extra)
+	public static void Atlas(params string[] extra)
 	{
 		atlas = Root("Atlas").AddComponent<UIAtlas>();
 		List<string> names = new List<string>(extra);
@@ -123,7 +123,6 @@ public static class SceneKit
 		{
 			atlas.spriteList.Add(new UISpriteData { name = name, width = 200, height = 100 });
 		}
-		return atlas;
 	}
 
 	/// <summary>

@@ -17,7 +17,7 @@ public class UICamera : MonoBehaviour
 		try
 		{
 			go.SendMessage("OnClick");
-			if (button != null && button.enabled)
+			if (button != null)
 			{
 				foreach (Action a in button.onClick.ToArray())
 				{

@@ -4,7 +4,7 @@ using UnityEngine;
 public abstract class UITweener : MonoBehaviour
 {
 	public float duration = 1f;
-	public float tweenFactor;
+	private float tweenFactor;
 	private bool playing;
 
 	public void ResetToBeginning()

@@ -54,7 +54,7 @@ namespace PreviewLabs
 			File.WriteAllLines(FilePath, lines);
 		}
 
-		public static int GetInt(string key, int defaultValue = 0)
+		public static int GetInt(string key, int defaultValue)
 		{
 			return Values().TryGetValue(key, out string v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : defaultValue;
 		}
@@ -64,7 +64,7 @@ namespace PreviewLabs
 			Values()[key] = value.ToString(CultureInfo.InvariantCulture);
 		}
 
-		public static float GetFloat(string key, float defaultValue = 0f)
+		public static float GetFloat(string key, float defaultValue)
 		{
 			return Values().TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
 		}
@@ -74,7 +74,7 @@ namespace PreviewLabs
 			Values()[key] = value.ToString("R", CultureInfo.InvariantCulture);
 		}
 
-		public static bool GetBool(string key, bool defaultValue = false)
+		public static bool GetBool(string key, bool defaultValue)
 		{
 			return Values().TryGetValue(key, out string v) && bool.TryParse(v, out bool b) ? b : defaultValue;
 		}

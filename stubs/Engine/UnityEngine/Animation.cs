@@ -6,11 +6,10 @@ namespace UnityEngine
 		public bool isPlaying;
 		public int playCount;
 
-		public bool Play()
+		public void Play()
 		{
 			isPlaying = true;
 			playCount++;
-			return true;
 		}
 
 		public void Stop()

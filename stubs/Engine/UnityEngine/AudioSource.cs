@@ -9,13 +9,11 @@ namespace UnityEngine
 		public bool loop;
 		public bool playOnAwake = true;
 		public float volume = 1f;
-		public bool isPlaying;
 		/// <summary>Every clip played, in order.</summary>
 		public readonly List<AudioClip> played = new List<AudioClip>();
 
 		public void Play()
 		{
-			isPlaying = true;
 			played.Add(clip);
 		}
 

@@ -28,23 +28,23 @@ namespace UnityEngine
 			return m_go.GetComponent<T>();
 		}
 
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+		public T[] GetComponentsInChildren<T>()
 		{
 			List<T> found = new List<T>();
-			Collect(transform, includeInactive, found);
+			Collect(transform, found);
 			return found.ToArray();
 		}
 
-		private static void Collect<T>(Transform t, bool includeInactive, List<T> found)
+		private static void Collect<T>(Transform t, List<T> found)
 		{
-			if (!includeInactive && !t.gameObject.activeInHierarchy)
+			if (!t.gameObject.activeInHierarchy)
 			{
 				return;
 			}
 			found.AddRange(t.gameObject.GetComponents<T>());
 			foreach (Transform child in t.children)
 			{
-				Collect(child, includeInactive, found);
+				Collect(child, found);
 			}
 		}
 

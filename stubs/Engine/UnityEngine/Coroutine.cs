@@ -1,12 +1,11 @@
 // Stand-in for Unity's Coroutine: a running IEnumerator and what it waits for.
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public sealed class Coroutine : YieldInstruction
 	{
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal MonoBehaviour owner;
 		internal object waitFor;
 		internal float resumeAt;

@@ -12,12 +12,12 @@ namespace UnityEngine
 	public static class EngineLoop
 	{
 		/// <summary>Unscaled seconds that one frame lasts.</summary>
-		public static float frameTime = 1f / 30f;
+		private const float frameTime = 1f / 30f;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static bool building;
 		private static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		private static readonly List<(MonoBehaviour owner, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
-		private static readonly List<(Object obj, float due)> toDestroy = new List<(Object, float)>();
+		private static readonly List<Object> toDestroy = new List<Object>();
 		private static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
 		/// <summary>Runs one frame: start, fixed update, update, coroutines, due invokes, the GUI pass, then destroys and scene loads.</summary>
@@ -31,11 +31,7 @@ namespace UnityEngine
 				if (!b.started && IsLive(b))
 				{
 					b.started = true;
-					object r = Call(b, "Start");
-					if (r is IEnumerator e && b is MonoBehaviour mb)
-					{
-						StartCoroutine(mb, e);
-					}
+					Call(b, "Start");
 				}
 			}
 			Each(live, "FixedUpdate");
@@ -105,7 +101,7 @@ namespace UnityEngine
 
 		private static bool IsLive(Behaviour b)
 		{
-			return b && b.enabled && b.gameObject.activeInHierarchy;
+			return b && b.gameObject.activeInHierarchy;
 		}
 
 		private static void Each(List<Behaviour> list, string method)
@@ -125,17 +121,17 @@ namespace UnityEngine
 			{
 				b.awoken = true;
 				Call(b, "Awake");
-				if (b.enabled && b.gameObject.activeInHierarchy)
+				if (b.gameObject.activeInHierarchy)
 				{
 					Call(b, "OnEnable");
 				}
 			}
 		}
 
-		/// <summary>Awake/OnEnable (or OnDisable) down a hierarchy whose active state just changed.</summary>
+		/// <summary>Awake/OnEnable down a hierarchy that just became active.</summary>
 		internal static void ActivationChanged(GameObject go, bool nowActive)
 		{
-			if (building)
+			if (building || !nowActive)
 			{
 				return;
 			}
@@ -143,13 +139,13 @@ namespace UnityEngine
 			{
 				if (c is Behaviour b)
 				{
-					if (nowActive && !b.awoken)
+					if (!b.awoken)
 					{
 						Wake(b);
 					}
-					else if (b.awoken && b.enabled)
+					else
 					{
-						Call(b, nowActive ? "OnEnable" : "OnDisable");
+						Call(b, "OnEnable");
 					}
 				}
 			}
@@ -215,10 +211,7 @@ namespace UnityEngine
 		/// <summary>SendMessage: a method of that name taking the value, or taking nothing.</summary>
 		internal static void CallMessage(Behaviour b, string name, object value)
 		{
-			if (CallMessageMethod(b, name, value) is IEnumerator e && b is MonoBehaviour mb)
-			{
-				StartCoroutine(mb, e);
-			}
+			CallMessageMethod(b, name, value);
 		}
 
 		private static object CallMessageMethod(Behaviour b, string name, object value)
@@ -237,10 +230,6 @@ namespace UnityEngine
 			{
 				return Call(b, name);
 			}
-			if (value == null && Find(b.GetType(), name, 1) is MethodInfo one && one.GetParameters()[0].IsOptional)
-			{
-				return Call(b, name, Type.Missing);
-			}
 			return null;
 		}
 
@@ -248,7 +237,7 @@ namespace UnityEngine
 		{
 			Coroutine c = new Coroutine();
 			c.owner = owner;
-			c.stack.Push(routine);
+			c.routine = routine;
 			Advance(c);
 			if (!c.done)
 			{
@@ -272,7 +261,6 @@ namespace UnityEngine
 			bool ready = w is WaitForSeconds ? Time.time >= c.resumeAt
 				: w is WWW www ? www.isDone
 				: w is AsyncOperation op ? op.isDone
-				: w is Coroutine inner ? inner.done
 				: true;
 			if (ready)
 			{
@@ -282,42 +270,26 @@ namespace UnityEngine
 
 		private static void Advance(Coroutine c)
 		{
-			while (true)
+			bool more;
+			try
 			{
-				IEnumerator e = c.stack.Peek();
-				bool more;
-				try
-				{
-					more = e.MoveNext();
-				}
-				catch (Exception ex)
-				{
-					Debug.LogError(ex);
-					c.done = true;
-					return;
-				}
-				if (!more)
-				{
-					c.stack.Pop();
-					if (c.stack.Count == 0)
-					{
-						c.done = true;
-						return;
-					}
-					continue;
-				}
-				object y = e.Current;
-				if (y is IEnumerator nested)
-				{
-					c.stack.Push(nested);
-					continue;
-				}
-				c.waitFor = y;
-				if (y is WaitForSeconds wait)
-				{
-					c.resumeAt = Time.time + wait.seconds;
-				}
+				more = c.routine.MoveNext();
+			}
+			catch (Exception ex)
+			{
+				Debug.LogError(ex);
+				c.done = true;
 				return;
+			}
+			if (!more)
+			{
+				c.done = true;
+				return;
+			}
+			c.waitFor = c.routine.Current;
+			if (c.waitFor is WaitForSeconds wait)
+			{
+				c.resumeAt = Time.time + wait.seconds;
 			}
 		}
 
@@ -343,17 +315,17 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void QueueDestroy(Object obj, float delay)
+		internal static void QueueDestroy(Object obj)
 		{
-			toDestroy.Add((obj, Time.time + delay));
+			toDestroy.Add(obj);
 		}
 
 		private static void DestroyDue()
 		{
-			foreach (var d in toDestroy.Where(d => d.due <= Time.time).ToArray())
+			foreach (Object o in toDestroy.ToArray())
 			{
-				toDestroy.Remove(d);
-				DestroyNow(d.obj);
+				toDestroy.Remove(o);
+				DestroyNow(o);
 			}
 		}
 
@@ -389,10 +361,6 @@ namespace UnityEngine
 		{
 			if (c is Behaviour b && b.awoken)
 			{
-				if (b.enabled && b.gameObject.activeInHierarchy)
-				{
-					Call(b, "OnDisable");
-				}
 				Call(b, "OnDestroy");
 			}
 			c.destroyed = true;

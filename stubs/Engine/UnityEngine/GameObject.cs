@@ -67,7 +67,7 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponent(Type type)
+		private Component GetComponent(Type type)
 		{
 			return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
 		}
@@ -77,9 +77,9 @@ namespace UnityEngine
 			return components.Where(c => !c.destroyed).OfType<T>().ToArray();
 		}
 
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+		public T[] GetComponentsInChildren<T>()
 		{
-			return transform.GetComponentsInChildren<T>(includeInactive);
+			return transform.GetComponentsInChildren<T>();
 		}
 
 		public T AddComponent<T>() where T : Component
@@ -87,7 +87,7 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		public Component AddComponent(Type type)
+		private Component AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 			{
@@ -201,18 +201,6 @@ namespace UnityEngine
 				if (v is Object o && map.TryGetValue(o, out Object n))
 				{
 					f.SetValue(c, n);
-				}
-				else if (v is Array a && typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
-				{
-					Array copy = (Array)a.Clone();
-					for (int i = 0; i < copy.Length; i++)
-					{
-						if (copy.GetValue(i) is Object e && map.TryGetValue(e, out Object ne))
-						{
-							copy.SetValue(ne, i);
-						}
-					}
-					f.SetValue(c, copy);
 				}
 			}
 		}

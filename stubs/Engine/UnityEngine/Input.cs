@@ -28,8 +28,8 @@ namespace UnityEngine
 
 		public static bool GetKey(string name) { return held.Contains(name.ToLowerInvariant()); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key.ToString().ToLowerInvariant()); }
-		/// <summary>The host presses no mouse button; it feeds touches.</summary>
-		public static bool GetMouseButtonDown(int button) { return false; }
+		/// <summary>As Unity simulates the mouse with touches: button 0 goes down when a touch begins.</summary>
+		public static bool GetMouseButtonDown(int button) { return button == 0 && touches.Exists(t => t.phase == TouchPhase.Began); }
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 

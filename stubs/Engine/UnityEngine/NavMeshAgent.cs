@@ -3,14 +3,13 @@ namespace UnityEngine
 {
 	public class NavMeshAgent : Behaviour
 	{
-		public float speed = 3.5f;
+		private const float speed = 3.5f;
 		public bool isStopped;
 		public Vector3 destination;
 
-		public bool SetDestination(Vector3 target)
+		public void SetDestination(Vector3 target)
 		{
 			destination = target;
-			return true;
 		}
 
 		public void Stop()

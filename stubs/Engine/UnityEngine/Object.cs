@@ -37,34 +37,24 @@ namespace UnityEngine
 			return !(a == b);
 		}
 
-		public override bool Equals(object o)
-		{
-			return o is Object other ? this == other : (o == null && !this);
-		}
-
-		public override int GetHashCode()
-		{
-			return base.GetHashCode();
-		}
-
 		public override string ToString()
 		{
 			return name + " (" + GetType().Name + ")";
 		}
 
-		/// <summary>Removes the object at the end of the frame (or after t seconds of game time).</summary>
-		public static void Destroy(Object obj, float t = 0f)
+		/// <summary>Removes the object at the end of the frame.</summary>
+		public static void Destroy(Object obj)
 		{
 			if (!obj)
 			{
 				return;
 			}
-			EngineLoop.QueueDestroy(obj, t);
+			EngineLoop.QueueDestroy(obj);
 		}
 
-		public static void DestroyObject(Object obj, float t = 0f)
+		public static void DestroyObject(Object obj)
 		{
-			Destroy(obj, t);
+			Destroy(obj);
 		}
 
 		public static Object Instantiate(Object original)
@@ -91,11 +81,6 @@ namespace UnityEngine
 				t.rotation = rotation;
 			}
 			return clone;
-		}
-
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return (T)Instantiate((Object)original);
 		}
 
 		/// <summary>Copy of a plain asset; textures override it to copy their pixels.</summary>

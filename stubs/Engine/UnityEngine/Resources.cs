@@ -15,13 +15,6 @@ namespace UnityEngine
 			{
 				return null;
 			}
-			if (systemTypeInstance == typeof(Texture2D))
-			{
-				Texture2D tex = new Texture2D(1, 1);
-				tex.LoadImage(File.ReadAllBytes(file));
-				tex.name = path;
-				return tex;
-			}
 			return new TextAsset { name = path, text = File.ReadAllText(file) };
 		}
 	}

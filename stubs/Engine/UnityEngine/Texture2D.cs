@@ -12,12 +12,11 @@ namespace UnityEngine
 			Resize(width, height);
 		}
 
-		public bool Resize(int width, int height)
+		public void Resize(int width, int height)
 		{
 			this.width = width;
 			this.height = height;
 			pixels = new Color[Math.Max(0, width * height)];
-			return true;
 		}
 
 		public void SetPixel(int x, int y, Color color)

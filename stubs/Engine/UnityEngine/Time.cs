@@ -5,7 +5,7 @@ namespace UnityEngine
 	{
 		public static float time;
 		public static float deltaTime;
-		public static float unscaledDeltaTime;
+		internal static float unscaledDeltaTime;
 		public static float timeScale = 1f;
 
 		internal static void Advance(float dt)

@@ -76,7 +76,7 @@ namespace UnityEngine
 			return m_parent == null ? gameObject.name : m_parent.Path() + "/" + gameObject.name;
 		}
 
-		public Vector3 lossyScale
+		private Vector3 lossyScale
 		{
 			get
 			{
@@ -102,12 +102,12 @@ namespace UnityEngine
 			get { return localRotation.eulerAngles; }
 		}
 
-		public Vector3 TransformPoint(Vector3 p)
+		private Vector3 TransformPoint(Vector3 p)
 		{
 			return position + rotation * Vector3.Scale(lossyScale, p);
 		}
 
-		public Vector3 InverseTransformPoint(Vector3 p)
+		private Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 local = Quaternion.Inverse(rotation) * (p - position);
 			Vector3 s = lossyScale;

@@ -4,6 +4,5 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public int buildIndex;
-		public string name;
 	}
 }

@@ -20,7 +20,7 @@ namespace UnityEngine.SceneManagement
 
 		public static Scene GetActiveScene()
 		{
-			return new Scene { buildIndex = active, name = active >= 0 && scenes.ContainsKey(active) ? scenes[active].name : "" };
+			return new Scene { buildIndex = active };
 		}
 
 		/// <summary>Loads at the end of this frame (or at the start of the next one when called between frames).</summary>
@@ -38,7 +38,7 @@ namespace UnityEngine.SceneManagement
 			LoadScene(IndexOf(name));
 		}
 
-		public static AsyncOperation LoadSceneAsync(string name)
+		internal static AsyncOperation LoadSceneAsync(string name)
 		{
 			loading = new AsyncOperation { buildIndex = IndexOf(name) };
 			return loading;
