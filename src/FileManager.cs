@@ -92,5 +92,6 @@ public class FileManager  {
 			// finished file.
 			AdsWL.bUpdateImageToBtn = true;
 		}
+		www.Dispose();
 	}	
 }

@@ -131,7 +131,7 @@ public class MoveR : MonoBehaviour
 				this.joyStickBg.gameObject.SetActive(true);
 				this.joyStick.gameObject.SetActive(true);
 			}
-			else
+			else if (!Input.GetMouseButton(0))
 			{
 				this.joyStickBg.gameObject.SetActive(false);
 				this.joyStick.gameObject.SetActive(false);

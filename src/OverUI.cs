@@ -81,8 +81,8 @@ public class OverUI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// On a win, ShowQOver has already advanced curSelectLevel for BreakBomb and HostageRescue.
-	/// Stepping it back makes the reloaded scene replay the level just finished.
+	/// On a win, ShowQOver has already advanced curSelectLevel for ZombieMode, BreakBomb and
+	/// HostageRescue. Stepping it back makes the reloaded scene replay the level just finished.
 	/// </summary>
 	void Restart()
 	{
@@ -100,6 +100,10 @@ public class OverUI : MonoBehaviour
 			{
 				HostageRescueModeManager.curSelectLevel--;
 
+			}
+			else if (mode == GameMode.ZombieMode)
+			{
+				ZombieQModeManager.curSelectLevel--;
 			}
 		}
 		SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
@@ -166,16 +170,16 @@ public class OverUI : MonoBehaviour
 					switch(GameR.mapManager.curMapIndex)
 					{
 						 case 1:
-							 GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_1", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
+							 GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_1", PlayerRManager.player.CWin);
 							break;
 						 case 2:
-							 GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_2", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
+							 GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_2", PlayerRManager.player.CWin);
 							break;
 						 case 3:
-							 GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_3", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
+							 GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_3", PlayerRManager.player.CWin);
 							break;
 						 case 4:
-							 GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_4", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
+							 GameManager.submitScore("LEADERBOARD_ID_COMPETITIVE_4", PlayerRManager.player.CWin);
 							break;
 					}
 					GameManager.ShowLeaderboardsRequested();
@@ -432,7 +436,7 @@ public class OverUI : MonoBehaviour
 					Debug.Log("score:" + score.ToString());
 					int stars = 0;
 					//1 1-50% 2 51-70% 3 70-100%
-					if (score > 0.7 || player3.shoothited == 0)
+					if (score > 0.7 || player3.shootCount == 0)
 					{
 						stars = 3;
 						Invoke("star1", 1.0f);
@@ -490,7 +494,7 @@ public class OverUI : MonoBehaviour
 					Debug.Log("score:" + score.ToString());
 					int stars = 0;
 					//1 1-50% 2 51-70% 3 70-100%
-					if (score > 0.7 || player2.shoothited == 0)
+					if (score > 0.7 || player2.shootCount == 0)
 					{
 						stars = 3;
 						Invoke("star1", 1.0f);

@@ -23,9 +23,9 @@ public class PainFade : MonoBehaviour
 
 	IEnumerator DoFade(float fadeLength, bool destroyTexture)
 	{
-		Vector4 tempColorVec = GetComponent<GUITexture>().color;
+		Vector4 tempColorVec = painFadeObj.GetComponent<GUITexture>().color;
 		tempColorVec.w = 0;
-		GetComponent<GUITexture>().color = tempColorVec;
+		painFadeObj.GetComponent<GUITexture>().color = tempColorVec;
 		float time = 0;
 
 		while (time < fadeLength)
@@ -34,14 +34,14 @@ public class PainFade : MonoBehaviour
 			// Alpha drops from 1 to 0 over fadeLength. For example, fadeLength 2 at time 0.5 gives
 			// 0.75.
 			tempColorVec.w = Mathf.InverseLerp(fadeLength, 0, time);
-			GetComponent<GUITexture>().color = tempColorVec;
+			painFadeObj.GetComponent<GUITexture>().color = tempColorVec;
 			yield return 0;
 		}
-		Destroy(gameObject);
+		Destroy(painFadeObj);
 		if (destroyTexture)
 		{
 			// The texture is made on each call, so it is destroyed along with the object.
-			Destroy(GetComponent<GUITexture>().texture);
+			Destroy(painFadeObj.GetComponent<GUITexture>().texture);
 		}
 	}
 

@@ -399,22 +399,22 @@ public class StoreFps1 : MonoBehaviour {
                 break;
             case "Map1Mode2":
                 int mode = int.Parse(UIButton.current.transform.parent.name.Replace("Map", ""));
-                // getCTJ is called before reading player stats, the same way the rank page does
-                // before reading CWin.
+                // getCTJ loads the map's competitive wins into CWin, which is submitted, as the rank
+                // page shows it.
                 PlayerRManager.player.getCTJ(mode);
                 switch (mode)
                 {
                     case 1:
-                        GameManager.submitScore("LEADERBOARD_ID_MODE2_MAP1", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
+                        GameManager.submitScore("LEADERBOARD_ID_MODE2_MAP1", PlayerRManager.player.CWin);
                         break;
                     case 2:
-                        GameManager.submitScore("LEADERBOARD_ID_MODE2_MAP2", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
+                        GameManager.submitScore("LEADERBOARD_ID_MODE2_MAP2", PlayerRManager.player.CWin);
                         break;
                     case 3:
-                        GameManager.submitScore("LEADERBOARD_ID_MODE2_MAP3", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
+                        GameManager.submitScore("LEADERBOARD_ID_MODE2_MAP3", PlayerRManager.player.CWin);
                         break;
                     case 4:
-                        GameManager.submitScore("LEADERBOARD_ID_MODE2_MAP4", GameR.modeManager.getBombBreakModeLevel(GameR.mapManager.curMapIndex - 1));
+                        GameManager.submitScore("LEADERBOARD_ID_MODE2_MAP4", PlayerRManager.player.CWin);
                         break;
                 }
                 GameManager.ShowLeaderboardsRequested();
@@ -1054,6 +1054,7 @@ public class StoreFps1 : MonoBehaviour {
                 GameR.weaponManager.EquipeGun(curWp);
                 PlayerRManager.player.setCurSelectedGun(curWp);
             }
+            ShowWp();
             ShowMessage.msg.showMsg("解锁 " + (GUNS)curWp + " 成功.");
         }
         else

@@ -26,6 +26,8 @@ public class CoreTests
 		mm.SetZombieModeLevel(40);
 		for (int i = 0; i < 5; i++)
 			Assert.True(GameR.mapManager.GetMapByIndex(i).active);
+		GameFixture.NewStart();
+		Assert.Equal(40, GameR.modeManager.zombieModeLevel);
 	}
 
 	[Fact]

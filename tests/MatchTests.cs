@@ -153,6 +153,13 @@ public class MatchTests
 		string[] shown = Show();
 		Assert.Contains("OverUI/panel/result = 你赢了!", shown);
 		Assert.Contains("OverUI/panel/headShots = 1", shown);
+		// The rank button submits the map's competitive wins.
+		GameR.modeManager.setBombBreakModeLevel(0, 3);
+		GameManager.SetTestMode(true);
+		Debug.lines.Clear();
+		Run("RankBtn");
+		GameManager.SetTestMode(false);
+		Assert.Contains("submitScore:1", Debug.lines);
 	}
 
 	[Fact]
@@ -206,6 +213,13 @@ public class MatchTests
 			Run("wait 1.2");
 			Assert.Equal(GameState.QGAMEOVER, GameR.gameState);
 			Assert.Contains("OverUI/panel/result = 时间到", Show());
+			// The rank button submits the mode's own level on the map.
+			GameR.modeManager.setHostageRescueModeLevel(0, 2);
+			GameManager.SetTestMode(true);
+			Debug.lines.Clear();
+			Run("RankBtn");
+			GameManager.SetTestMode(false);
+			Assert.Contains(mode == "02BreakBombBtn" ? "submitScore:1" : "submitScore:2", Debug.lines);
 		}
 	}
 
@@ -342,10 +356,14 @@ public class MatchTests
 		Assert.Equal(NumericalZombieModeManager.rewardCoins(Player.shoothited), GameManagerR.rewardCoins);
 		Assert.Equal(2, GameR.modeManager.zombieModeLevel);
 		Assert.Equal(2, ZombieQModeManager.curSelectLevel);
+		Run("RestartBtn");
+		Assert.Equal(GameState.FightState, GameR.gameState);
+		Assert.Equal(1, ZombieQModeManager.curSelectLevel);
 
+		Menu(12, "01CompetitiveBtn");
 		GameR.modeManager.setCurMode(GameMode.EliteMode);
 		int coins = Player.coins;
-		Run("RestartBtn");
+		Run("PlayBtn");
 		Assert.InRange(Enemies<RoleI>().Length, 2, 3);
 		FightOn(true);
 		Assert.True(GameR.gameManager.bWin);
@@ -363,8 +381,9 @@ public class MatchTests
 	{
 		Menu(11, "01CompetitiveBtn");
 		Run("PlayBtn");
+		// The fade runs on an object of its own, apart from the one it fades.
 		GameObject pain = new GameObject("pain");
-		PainFade fade = pain.AddComponent<PainFade>();
+		PainFade fade = new GameObject("fader").AddComponent<PainFade>();
 		fade.painFadeObj = pain;
 		fade.FadeIn(Color.red, 1f);
 		GUITexture overlay = pain.GetComponent<GUITexture>();

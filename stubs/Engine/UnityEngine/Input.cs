@@ -30,6 +30,8 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key.ToString().ToLowerInvariant()); }
 		/// <summary>As Unity simulates the mouse with touches: button 0 goes down when a touch begins.</summary>
 		public static bool GetMouseButtonDown(int button) { return button == 0 && touches.Exists(t => t.phase == TouchPhase.Began); }
+		/// <summary>Button 0 is held while a touch of this frame has not ended.</summary>
+		public static bool GetMouseButton(int button) { return button == 0 && touches.Exists(t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled); }
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 

@@ -6,12 +6,13 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW
+	public class WWW : IDisposable
 	{
 		private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
 		private readonly Task task;
 		private byte[] m_bytes = new byte[0];
 		private string m_error;
+		private HttpResponseMessage response;
 
 		public WWW(string url) : this(url, null)
 		{
@@ -26,7 +27,7 @@ namespace UnityEngine
 		{
 			try
 			{
-				HttpResponseMessage r = postData == null
+				HttpResponseMessage r = response = postData == null
 					? await client.GetAsync(url)
 					: await client.PostAsync(url, new ByteArrayContent(postData));
 				m_bytes = await r.Content.ReadAsByteArrayAsync();
@@ -59,6 +60,15 @@ namespace UnityEngine
 		public string text
 		{
 			get { return Encoding.UTF8.GetString(bytes); }
+		}
+
+		/// <summary>Releases the response and its connection.</summary>
+		public void Dispose()
+		{
+			if (response != null)
+			{
+				response.Dispose();
+			}
 		}
 	}
 }
