@@ -50,6 +50,19 @@ public static class GameFixture
 		return string.Join("\n", lines.Select(Commands.Run));
 	}
 
+	/// <summary>
+	/// Clicks the buttons in test mode, where submitScore logs, and returns the scores they
+	/// submitted.
+	/// </summary>
+	public static string[] Submitted(params string[] buttons)
+	{
+		GameManager.SetTestMode(true);
+		Debug.lines.Clear();
+		Run(buttons);
+		GameManager.SetTestMode(false);
+		return Debug.lines.Where(l => l.StartsWith("submitScore")).ToArray();
+	}
+
 	public static string[] Show()
 	{
 		return Commands.Run("show").Split('\n');

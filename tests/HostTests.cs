@@ -168,15 +168,10 @@ public class HostTests
 		Assert.Equal(0, Player.coins);
 
 		Assert.Contains("StoreFps1/panel/rank/Map4/hostage = 1", Run("rankBtn", "show").Split('\n'));
-		// The competitive button submits its map's wins, the others the selected map's bomb level;
-		// submitScore logs it in test mode.
+		// The competitive button submits its map's wins, the others the selected map's bomb level.
 		GameR.modeManager.setBombBreakModeLevel(0, 3);
 		PreviewLabs.PlayerPrefs.SetInt(PlayerR.PlayerRTJ + "CWin2", 5);
-		GameManager.SetTestMode(true);
-		Debug.lines.Clear();
-		Run("Map2/Map1Mode2", "Map4/Map1Mode3");
-		GameManager.SetTestMode(false);
-		Assert.Equal(new[] { "submitScore:5", "submitScore:3" }, Debug.lines.Where(l => l.StartsWith("submitScore")));
+		Assert.Equal(new[] { "submitScore:5", "submitScore:3" }, Submitted("Map2/Map1Mode2", "Map4/Map1Mode3"));
 	}
 
 	[Fact]

@@ -155,11 +155,7 @@ public class MatchTests
 		Assert.Contains("OverUI/panel/headShots = 1", shown);
 		// The rank button submits the map's competitive wins.
 		GameR.modeManager.setBombBreakModeLevel(0, 3);
-		GameManager.SetTestMode(true);
-		Debug.lines.Clear();
-		Run("RankBtn");
-		GameManager.SetTestMode(false);
-		Assert.Contains("submitScore:1", Debug.lines);
+		Assert.Contains("submitScore:1", Submitted("RankBtn"));
 	}
 
 	[Fact]
@@ -215,11 +211,7 @@ public class MatchTests
 			Assert.Contains("OverUI/panel/result = 时间到", Show());
 			// The rank button submits the mode's own level on the map.
 			GameR.modeManager.setHostageRescueModeLevel(0, 2);
-			GameManager.SetTestMode(true);
-			Debug.lines.Clear();
-			Run("RankBtn");
-			GameManager.SetTestMode(false);
-			Assert.Contains(mode == "02BreakBombBtn" ? "submitScore:1" : "submitScore:2", Debug.lines);
+			Assert.Contains(mode == "02BreakBombBtn" ? "submitScore:1" : "submitScore:2", Submitted("RankBtn"));
 		}
 	}
 
