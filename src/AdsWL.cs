@@ -16,7 +16,7 @@ public class AdsWL {
 	/// -1.
 	/// </summary>
 	public static int ret = -1;
-	private void Reset2()
+	private void Reset()
 	{
 		ret = -1;
 	}
@@ -43,7 +43,7 @@ public class AdsWL {
 	public static GameWLManager gameWLManager = new GameWLManager ();
 	/* 取广告列表 */
 	public IEnumerator  getAds () {
-		Reset2 ();
+		Reset ();
 		// The current gameWLManager.id is sent as AdsWLVersion, so an id read from an earlier list
 		// is reported back. A square screen counts as portrait.
 		Hashtable paramsHashtable = new Hashtable (){
@@ -77,7 +77,7 @@ public class AdsWL {
 
 				// Parsing comes before saving, so a parse that throws skips both the save and the
 				// image downloads.
-				ParseWeaponsXml(wlText);
+				ParseAdsXml(wlText);
 				FileManager wfm = new FileManager ();
 				// Saved with the platform default encoding rather than UTF-8, so WL.wat must be
 				// read back with the same encoding.
@@ -89,7 +89,7 @@ public class AdsWL {
 		}
 	}
 
-	public  void ParseWeaponsXml (string text) {
+	public  void ParseAdsXml (string text) {
 		
 		XmlDocument domobj = new XmlDocument ();
 		// With no resolver, DTDs and external entities in the reply are not fetched.
@@ -100,28 +100,27 @@ public class AdsWL {
 		// The root must be game. Without it gameNode is null and the loop throws, which getAdsRet
 		// catches.
 		XmlNode gameNode = domobj.SelectSingleNode ("game");
-		foreach (XmlNode gameNodess in gameNode.ChildNodes) {
-			XmlNode gameIdNode = gameNodess;
-			if ("id".Equals (gameIdNode.Name)) {
-				Debug.Log(gameIdNode.InnerText);
+		foreach (XmlNode childNode in gameNode.ChildNodes) {
+			if ("id".Equals (childNode.Name)) {
+				Debug.Log(childNode.InnerText);
 				// This parse is outside any try, so a non-numeric id stops the rest of the parse.
 				// Ads added before it stay.
-				gameWLManager.id = int.Parse(gameIdNode.InnerText);
-			}else if("admobbannerid".Equals(gameIdNode.Name)){
-				Debug.Log(gameIdNode.InnerText);
-			}else if("admobfullid".Equals(gameIdNode.Name)){
-				Debug.Log(gameIdNode.InnerText);
-			}else if("unityid".Equals(gameIdNode.Name)){
-				Debug.Log(gameIdNode.InnerText);
-			}else if("chartboostappid".Equals(gameIdNode.Name)){
-				Debug.Log(gameIdNode.InnerText);
-			}else if("chartboostappsign".Equals(gameIdNode.Name)){
-				Debug.Log(gameIdNode.InnerText);
-			}else if("MenuShowPos".Equals(gameIdNode.Name)){
+				gameWLManager.id = int.Parse(childNode.InnerText);
+			}else if("admobbannerid".Equals(childNode.Name)){
+				Debug.Log(childNode.InnerText);
+			}else if("admobfullid".Equals(childNode.Name)){
+				Debug.Log(childNode.InnerText);
+			}else if("unityid".Equals(childNode.Name)){
+				Debug.Log(childNode.InnerText);
+			}else if("chartboostappid".Equals(childNode.Name)){
+				Debug.Log(childNode.InnerText);
+			}else if("chartboostappsign".Equals(childNode.Name)){
+				Debug.Log(childNode.InnerText);
+			}else if("MenuShowPos".Equals(childNode.Name)){
 				try{
 					// "x,y" such as "120, 40" gives x 120 and y 40. Values past the second are
 					// ignored, a single value sets only x, and a bad y leaves the new x in place.
-					string[] strs = gameIdNode.InnerText.Split(new char[]{','});
+					string[] strs = childNode.InnerText.Split(new char[]{','});
 					for (int i = 0; i < strs.Length; i++) {
 						if(i==0){
 							gameWLManager.menuShowPos.x = int.Parse(strs[i].Trim());
@@ -133,9 +132,9 @@ public class AdsWL {
 				}catch(System.Exception){
 					
 				}
-			}else if("StoreShowPos".Equals(gameIdNode.Name)){
+			}else if("StoreShowPos".Equals(childNode.Name)){
 				try{
-					string[] strs = gameIdNode.InnerText.Split(new char[]{','});
+					string[] strs = childNode.InnerText.Split(new char[]{','});
 					for (int i = 0; i < strs.Length; i++) {
 						if(i==0){
 							gameWLManager.storeShowPos.x = int.Parse(strs[i].Trim());
@@ -147,9 +146,9 @@ public class AdsWL {
 				}catch(System.Exception){
 					
 				}
-			}else if("PlayShowPos".Equals(gameIdNode.Name)){
+			}else if("PlayShowPos".Equals(childNode.Name)){
 				try{
-					string[] strs = gameIdNode.InnerText.Split(new char[]{','});
+					string[] strs = childNode.InnerText.Split(new char[]{','});
 					for (int i = 0; i < strs.Length; i++) {
 						if(i==0){
 							gameWLManager.playShowPos.x = int.Parse(strs[i].Trim());
@@ -161,9 +160,9 @@ public class AdsWL {
 				}catch(System.Exception){
 					
 				}
-			}else if("ExitShowPos".Equals(gameIdNode.Name)){
+			}else if("ExitShowPos".Equals(childNode.Name)){
 				try{
-					string[] strs = gameIdNode.InnerText.Split(new char[]{','});
+					string[] strs = childNode.InnerText.Split(new char[]{','});
 					for (int i = 0; i < strs.Length; i++) {
 						if(i==0){
 							gameWLManager.exitShowPos.x = int.Parse(strs[i].Trim());
@@ -175,76 +174,74 @@ public class AdsWL {
 				}catch(System.Exception){
 					
 				}
-			}else if ("ads".Equals (gameIdNode.Name)) {
+			}else if ("ads".Equals (childNode.Name)) {
 
-				foreach (XmlNode ads in gameIdNode) {
-					XmlNode ad = ads;
+				foreach (XmlNode ad in childNode) {
 					if("ad".Equals(ad.Name)){
 						// Every ad is added, even when all its fields fail to parse, and a failed
 						// field keeps its GameWL default. Unknown child elements are skipped.
 						GameWL gameWL = new GameWL();
 						
-						foreach(XmlNode ads2 in ad){
-							XmlNode ad2=ads2;
-							if("adtype".Equals(ad2.Name)){
+						foreach(XmlNode field in ad){
+							if("adtype".Equals(field.Name)){
 								try{
-									gameWL.adtype = int.Parse(ad2.InnerText);
+									gameWL.adtype = int.Parse(field.InnerText);
 									Debug.Log(gameWL.bMenuShow);
 								}catch(System.Exception){
 									
 								}
-							}else if ("name".Equals (ad2.Name)) {
-								gameWL.name = ad2.InnerText;
+							}else if ("name".Equals (field.Name)) {
+								gameWL.name = field.InnerText;
 								Debug.Log (gameWL.name);
-							}else if ("package".Equals (ad2.Name)) {
-								gameWL.package = ad2.InnerText;
+							}else if ("package".Equals (field.Name)) {
+								gameWL.package = field.InnerText;
 								Debug.Log (gameWL.package);
-							}else if("img".Equals(ad2.Name)){
-								gameWL.img = ad2.InnerText;
+							}else if("img".Equals(field.Name)){
+								gameWL.img = field.InnerText;
 								Debug.Log(gameWL.img);
-							}else if("filename".Equals(ad2.Name)){
-								gameWL.filename = ad2.InnerText;
+							}else if("filename".Equals(field.Name)){
+								gameWL.filename = field.InnerText;
 								Debug.Log(gameWL.filename);
-							}else if("MenuShow".Equals(ad2.Name)){
+							}else if("MenuShow".Equals(field.Name)){
 								try{
 									// bool.Parse ignores case, so "True" and "false" both parse.
 									// Anything else leaves the flag unchanged.
-									gameWL.bMenuShow = bool.Parse(ad2.InnerText);
+									gameWL.bMenuShow = bool.Parse(field.InnerText);
 									Debug.Log(gameWL.bMenuShow);
 								}catch(System.Exception){
 									
 								}
-							}else if("StoreShow".Equals(ad2.Name)){
+							}else if("StoreShow".Equals(field.Name)){
 								try{
-									gameWL.bStoreShow = bool.Parse(ad2.InnerText);
+									gameWL.bStoreShow = bool.Parse(field.InnerText);
 									Debug.Log(gameWL.bStoreShow);
 								}catch(System.Exception){
 									
 								}
-							}else if("PlayShow".Equals(ad2.Name)){
+							}else if("PlayShow".Equals(field.Name)){
 								try{
-									gameWL.bPlayShow = bool.Parse(ad2.InnerText);
+									gameWL.bPlayShow = bool.Parse(field.InnerText);
 									Debug.Log(gameWL.bPlayShow);
 								}catch(System.Exception){
 									
 								}
-							}else if("ExitShow".Equals(ad2.Name)){
+							}else if("ExitShow".Equals(field.Name)){
 								try{
-									gameWL.bExitShow = bool.Parse(ad2.InnerText);
+									gameWL.bExitShow = bool.Parse(field.InnerText);
 									Debug.Log(gameWL.bExitShow);
 								}catch(System.Exception){
 									
 								}
-							}else if("showinterval".Equals(ad2.Name)){
+							}else if("showinterval".Equals(field.Name)){
 								try{
-									gameWL.showinterval = int.Parse(ad2.InnerText);
+									gameWL.showinterval = int.Parse(field.InnerText);
 									Debug.Log(gameWL.bExitShow);
 								}catch(System.Exception){
 									
 								}
-							}else if("showcount".Equals(ad2.Name)){
+							}else if("showcount".Equals(field.Name)){
 								try{
-									gameWL.showcount = int.Parse(ad2.InnerText);
+									gameWL.showcount = int.Parse(field.InnerText);
 									Debug.Log(gameWL.showcount);
 								}catch(System.Exception){
 									

@@ -33,7 +33,7 @@ public class LcAds : MonoBehaviour {
 		try {
 			byte[] bytes = fileManager.ReadFile (fileManager.PathForFile ("WL.wat"));
 			string content = Encoding.Default.GetString (bytes);  
-			adsWL.ParseWeaponsXml(content);
+			adsWL.ParseAdsXml(content);
 			AdsWL.gameWLManager.loadTextures ();
 		} catch(System.Exception m) {
 			Debug.Log (m.ToString ());
@@ -145,44 +145,42 @@ public class LcAds : MonoBehaviour {
 		}
 	}
 	private void ShowAdsFullads(GameWL gamewl) {
-		FileManager fileManager = new FileManager();
-		Texture2D gameImgTmp1;
+		Texture2D img;
 		if (gamewl.texture == null) {
-			gameImgTmp1 = this.gameImgTmp;
+			img = this.gameImgTmp;
 		} else {
-			gameImgTmp1 = gamewl.texture;
+			img = gamewl.texture;
 		}
 		// The close button is tested before the image button so a tap on the corner only closes.
 		// Its rect is the top-right corner of the centred image.
-		if (GUI.Button (new Rect ((Screen.width - gameImgTmp1.width)* 0.5f + gameImgTmp1.width - gameCloseTmp.width, (Screen.height - gameImgTmp1.height)* 0.5f, gameCloseTmp.width, gameCloseTmp.height), string.Empty)) {
+		if (GUI.Button (new Rect ((Screen.width - img.width)* 0.5f + img.width - gameCloseTmp.width, (Screen.height - img.height)* 0.5f, gameCloseTmp.width, gameCloseTmp.height), string.Empty)) {
 			preShowTime = Time.time;
 			bShowFullAds = false;
 			bSwitchPage = true;
 		} else {
-			if (GUI.Button (new Rect ((Screen.width - gameImgTmp1.width)* 0.5f, (Screen.height - gameImgTmp1.height)* 0.5f, gameImgTmp1.width, gameImgTmp1.height), string.Empty)) {
+			if (GUI.Button (new Rect ((Screen.width - img.width)* 0.5f, (Screen.height - img.height)* 0.5f, img.width, img.height), string.Empty)) {
 				if (gamewl.package.StartsWith ("http")) {
 				}
 			}
 		}
 		// Textures are drawn after the label-less buttons so the images stay visible.
-		GUI.DrawTexture (new Rect ((Screen.width - gameImgTmp1.width)* 0.5f, (Screen.height - gameImgTmp1.height)* 0.5f, gameImgTmp1.width, gameImgTmp1.height), gameImgTmp1);
-		GUI.DrawTexture (new Rect ((Screen.width - gameImgTmp1.width)* 0.5f + gameImgTmp1.width - gameCloseTmp.width, (Screen.height - gameImgTmp1.height)* 0.5f, gameCloseTmp.width, gameCloseTmp.height), gameCloseTmp);
+		GUI.DrawTexture (new Rect ((Screen.width - img.width)* 0.5f, (Screen.height - img.height)* 0.5f, img.width, img.height), img);
+		GUI.DrawTexture (new Rect ((Screen.width - img.width)* 0.5f + img.width - gameCloseTmp.width, (Screen.height - img.height)* 0.5f, gameCloseTmp.width, gameCloseTmp.height), gameCloseTmp);
 	}
 	private void ShowAdsBtn(GameWL gamewl) {
-		FileManager fileManager = new FileManager();
-		Texture2D gameImgTmp1;
+		Texture2D img;
 		if (gamewl.texture == null) {
-			gameImgTmp1 = this.gameImgTmp;
+			img = this.gameImgTmp;
 		} else {
-			gameImgTmp1 = gamewl.texture;
+			img = gamewl.texture;
 		}
-		if (GUI.Button (new Rect (startx, starty, gameImgTmp1.width, gameImgTmp1.height), string.Empty)) {
+		if (GUI.Button (new Rect (startx, starty, img.width, img.height), string.Empty)) {
 			if (gamewl.package.StartsWith ("http")) {
 			}
 		}
-		GUI.DrawTexture (new Rect (startx, starty, gameImgTmp1.width, gameImgTmp1.height), gameImgTmp1);
+		GUI.DrawTexture (new Rect (startx, starty, img.width, img.height), img);
 		// Icons lay out left to right, each followed by a 5-unit gap scaled by xScale.
-		startx += gameImgTmp1.width;
+		startx += img.width;
 		startx += space;
 	}
 	public void DownloadImg(GameWL gamewl) {
