@@ -107,41 +107,41 @@ public class ModeManagerR
 	/// The saved value is the raw level passed in, not the offset field. Map unlocks add up: level
 	/// 25 turns on maps 1 and 2, and a jump from 5 to 40 turns on maps 1 through 4 in one call.
 	/// </summary>
-	public void SetZombieModeLevel(int zml)
+	public void SetZombieModeLevel(int level)
 	{
-		this.zombieModeLevel = zml;
-		PreviewLabs.PlayerPrefs.SetInt("ZombieModeLevel", zml);
+		this.zombieModeLevel = level;
+		PreviewLabs.PlayerPrefs.SetInt(ZombieModeLevel, level);
 		PreviewLabs.PlayerPrefs.Flush();
 		if (this.zombieModeLevel >= 10)
 		{
-			MapR mapByIndex = GameR.mapManager.GetMapByIndex(1);
-			if (!mapByIndex.active)
+			MapR map = GameR.mapManager.GetMapByIndex(1);
+			if (!map.active)
 			{
-				mapByIndex.setActive(true);
+				map.setActive(true);
 			}
 		}
 		if (this.zombieModeLevel >= 20)
 		{
-			MapR mapByIndex2 = GameR.mapManager.GetMapByIndex(2);
-			if (!mapByIndex2.active)
+			MapR map = GameR.mapManager.GetMapByIndex(2);
+			if (!map.active)
 			{
-				mapByIndex2.setActive(true);
+				map.setActive(true);
 			}
 		}
 		if (this.zombieModeLevel >= 30)
 		{
-			MapR mapByIndex3 = GameR.mapManager.GetMapByIndex(3);
-			if (!mapByIndex3.active)
+			MapR map = GameR.mapManager.GetMapByIndex(3);
+			if (!map.active)
 			{
-				mapByIndex3.setActive(true);
+				map.setActive(true);
 			}
 		}
 		if (this.zombieModeLevel >= 40)
 		{
-			MapR mapByIndex4 = GameR.mapManager.GetMapByIndex(4);
-			if (!mapByIndex4.active)
+			MapR map = GameR.mapManager.GetMapByIndex(4);
+			if (!map.active)
 			{
-				mapByIndex4.setActive(true);
+				map.setActive(true);
 			}
 		}
 	}
@@ -155,11 +155,11 @@ public class ModeManagerR
 		switch (gameMode)
 		{
 		case GameMode.BreakBomb:
-			PreviewLabs.PlayerPrefs.SetInt("BombBreakModeStars" + GameR.mapManager.GetMapByIndex(mapIndex).name + level, stars);
+			PreviewLabs.PlayerPrefs.SetInt(BombBreakModeStars + GameR.mapManager.GetMapByIndex(mapIndex).name + level, stars);
 			PreviewLabs.PlayerPrefs.Flush();
 			break;
 		case GameMode.HostageRescue:
-			PreviewLabs.PlayerPrefs.SetInt("HostageRescueModeStars" + GameR.mapManager.GetMapByIndex(mapIndex).name + level, stars);
+			PreviewLabs.PlayerPrefs.SetInt(HostageRescueModeStars + GameR.mapManager.GetMapByIndex(mapIndex).name + level, stars);
 			PreviewLabs.PlayerPrefs.Flush();
 			break;
 		}
@@ -174,10 +174,10 @@ public class ModeManagerR
 		switch (gameMode)
 		{
 		case GameMode.BreakBomb:
-			result = PreviewLabs.PlayerPrefs.GetInt("BombBreakModeStars" + GameR.mapManager.GetMapByIndex(mapIndex).name + level, 0);
+			result = PreviewLabs.PlayerPrefs.GetInt(BombBreakModeStars + GameR.mapManager.GetMapByIndex(mapIndex).name + level, 0);
 			break;
 		case GameMode.HostageRescue:
-			result = PreviewLabs.PlayerPrefs.GetInt("HostageRescueModeStars" + GameR.mapManager.GetMapByIndex(mapIndex).name + level, 0);
+			result = PreviewLabs.PlayerPrefs.GetInt(HostageRescueModeStars + GameR.mapManager.GetMapByIndex(mapIndex).name + level, 0);
 			break;
 		}
 		return result;
@@ -187,7 +187,7 @@ public class ModeManagerR
 	{
 		knifeModeActive = PreviewLabs.PlayerPrefs.GetBool(ModeManagerR.ModeActive + GameMode.KnifeMode.ToString(), false);
 		sniperModeActive = PreviewLabs.PlayerPrefs.GetBool(ModeManagerR.ModeActive + GameMode.SniperMode.ToString(), false);
-		zombieModeLevel = PreviewLabs.PlayerPrefs.GetInt("ZombieModeLevel", 1);
+		zombieModeLevel = PreviewLabs.PlayerPrefs.GetInt(ZombieModeLevel, 1);
 	}
 	
 	/// <summary>
@@ -196,22 +196,22 @@ public class ModeManagerR
 	/// </summary>
 	public int getBombBreakModeLevel(int mapindex)
 	{
-		return PreviewLabs.PlayerPrefs.GetInt("BombBreakModeLevel" + GameR.mapManager.GetMapByIndex(mapindex).name, 1);
+		return PreviewLabs.PlayerPrefs.GetInt(BombBreakModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, 1);
 	}
 	
 	public void setBombBreakModeLevel(int mapindex, int level)
 	{
-		PreviewLabs.PlayerPrefs.SetInt("BombBreakModeLevel" + GameR.mapManager.GetMapByIndex(mapindex).name, level);
+		PreviewLabs.PlayerPrefs.SetInt(BombBreakModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, level);
 	}
 	
 	public int getHostageRescueModeLevel(int mapindex)
 	{
-		return PreviewLabs.PlayerPrefs.GetInt("HostageRescueModeLevel" + GameR.mapManager.GetMapByIndex(mapindex).name, 1);
+		return PreviewLabs.PlayerPrefs.GetInt(HostageRescueModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, 1);
 	}
 	
 	public void setHostageRescueModeLevel(int mapindex, int level)
 	{
-		PreviewLabs.PlayerPrefs.SetInt("HostageRescueModeLevel" + GameR.mapManager.GetMapByIndex(mapindex).name, level);
+		PreviewLabs.PlayerPrefs.SetInt(HostageRescueModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, level);
 	}
 	
 	/// <summary>
