@@ -36,26 +36,26 @@ public class EquipUI : MonoBehaviour {
 	public void EuipeBtnResponse() {
 		// Branches match the name of the clicked button GameObject, so renaming a button in the
 		// scene silently disables its branch.
-		string a = BtnClick.btnname;
+		string btnname = BtnClick.btnname;
 
-		if ( a.Equals("0Glove")) {
+		if ( btnname.Equals("0Glove")) {
 			//水
 			pc = PropsClassify.Gloves;
 			ShowEquipItemOrList();
-		} else if ( a.Equals("1Bulletproof")) {
+		} else if ( btnname.Equals("1Bulletproof")) {
 			pc = PropsClassify.Armor;
 			ShowEquipItemOrList();
-		} else if ( a.Equals("2Item1")) {
+		} else if ( btnname.Equals("2Item1")) {
 			//ҩƷ
 			pc = PropsClassify.Medical;
 			ShowEquipItemOrList();
-		} else if ( a.Equals("3Item2")) {
+		} else if ( btnname.Equals("3Item2")) {
 			pc = PropsClassify.Grenade;
 			ShowEquipItemOrList();
-		} else if ( a.Equals("4Item3")) {
+		} else if ( btnname.Equals("4Item3")) {
 			pc = PropsClassify.Decoy;
 			ShowEquipItemOrList();
-		} else if ( a.Equals("ButtonBuy")) {
+		} else if ( btnname.Equals("ButtonBuy")) {
 			// The row index comes from the button's parent name, "Frame0", "Frame1" and so on, as
 			// set when rows are built. The buy button must sit directly under its row, and the row
 			// name must stay "Frame" plus a number, or int.Parse throws.
@@ -111,7 +111,7 @@ public class EquipUI : MonoBehaviour {
 				}
 				break;
 			}
-		} else if ( a.Equals("ButtonEquip")) {
+		} else if ( btnname.Equals("ButtonEquip")) {
 			//װ
 			int index = int.Parse(UIButton.current.transform.parent.name.Replace("Frame", string.Empty ) );
 			// Only Gloves, Armor and Grenade have a case here, so Equip does nothing while Medical
@@ -136,10 +136,10 @@ public class EquipUI : MonoBehaviour {
 				ShowEquiped();
 				break;
 			}
-		} else if ( a.Equals("5MainWeapon")) {
+		} else if ( btnname.Equals("5MainWeapon")) {
 			//·ʾӦ
 			AESWComm.aeswComm.ShowWeapon( QWPType.MAINGUN );
-		} else if ( a.Equals("6SubWeapon")) {
+		} else if ( btnname.Equals("6SubWeapon")) {
 			AESWComm.aeswComm.ShowWeapon( QWPType.SUBGUN );
 		}
 	}

@@ -29,7 +29,7 @@ public class FadeOutDecals : MonoBehaviour
 			if(hitMesh.enabled == false)
 			{
 				// Destroys the parent object, not this one, once the hit mesh is hidden.
-				Destroy(transform.parent.transform.gameObject);
+				Destroy(transform.parent.gameObject);
 			}
 		}
 	}

@@ -16,11 +16,11 @@ public class FileManager  {
 			string dataPath = Application.persistentDataPath;
 			// On iOS, drop the last five characters and then the last path segment before
 			// appending Documents.
-			string path2 = dataPath.Substring(0, dataPath.Length - 5);
+			string appFolder = dataPath.Substring(0, dataPath.Length - 5);
 			//Append subString to index of get the app folder.
-			path2 = path2.Substring(0, path2.LastIndexOf('/'));
+			appFolder = appFolder.Substring(0, appFolder.LastIndexOf('/'));
 			//return full specific DirectoryPath
-			return Path.Combine(Path.Combine(path2, "Documents" ), filename);
+			return Path.Combine(Path.Combine(appFolder, "Documents" ), filename);
 		}else if(Application.platform == RuntimePlatform.Android )
 		{
 			string dataPath = Application.persistentDataPath;

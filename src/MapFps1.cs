@@ -13,9 +13,9 @@ public class MapFps1 : MonoBehaviour {
 	public void OnClick () {
 		// Cases match the pressed button's GameObject name, so renaming a scene button breaks its
 		// case.
-		string st = UIButton.current.gameObject.name;
+		string btnname = UIButton.current.gameObject.name;
 
-		switch (st) {
+		switch (btnname) {
 		case "Map1": {
 				GameR.mapManager.SetCurMapIndex (1);
 				StoreFps1.storeScript.ShowLevel (false);

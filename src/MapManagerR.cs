@@ -64,19 +64,19 @@ public class MapManagerR
 			MapR map = new MapR();
 			map.index = maps.Count;
 			maps.Add(map);
-			foreach (XmlNode x2 in xn.ChildNodes)
+			foreach (XmlNode field in xn.ChildNodes)
 			{
-				if ("name".Equals(x2.Name))
+				if ("name".Equals(field.Name))
 				{
-					map.name = x2.InnerText;
+					map.name = field.InnerText;
 				}
-				else if ("price".Equals(x2.Name))
+				else if ("price".Equals(field.Name))
 				{
-					map.price = Convert.ToInt32(x2.InnerText);
+					map.price = Convert.ToInt32(field.InnerText);
 				}
-				else if ("active".Equals(x2.Name))
+				else if ("active".Equals(field.Name))
 				{
-					map.setActive("true".Equals(x2.InnerText), true);
+					map.setActive("true".Equals(field.InnerText), true);
 				}
 			}
 		}

@@ -20,7 +20,7 @@ public class MapUI : MonoBehaviour
     private bool bOpen = false;
     private string mapName;
     private bool bPress = false;
-    private float a = 0.01f;
+    private float fillStep = 0.01f;
 	// Use this for initialization
 	void Start ()
 	{
@@ -74,8 +74,8 @@ public class MapUI : MonoBehaviour
         if (bChange)
         {
             // The shrink speeds up each step: 0.01, then 0.02, then 0.03.
-            map.fillAmount -= a;
-            a += 0.01f;
+            map.fillAmount -= fillStep;
+            fillStep += 0.01f;
             if (map.fillAmount < 0.02f)
             {
                 // The sprite is swapped only when the picture is almost hidden.
@@ -86,8 +86,8 @@ public class MapUI : MonoBehaviour
         }
         if (bOpen)
         {
-            map.fillAmount += a;
-            a -= 0.01f;
+            map.fillAmount += fillStep;
+            fillStep -= 0.01f;
             // Input is accepted again only once fillAmount is exactly 1.
             if (map.fillAmount == 1)
             {

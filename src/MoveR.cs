@@ -94,10 +94,10 @@ public class MoveR : MonoBehaviour
 		this.arm = GameObject.Find("Arms").GetComponent<ArmR>();
 		this.xLeftJoyStick *= AdjustGui.xScale;
 		// Both fields hold 800 / screen width, e.g. 0.5 on a 1600-pixel-wide screen.
-		this.xSS = (this.xS = 800f / (float)Screen.width);
+		this.xSS = (this.xS = 800f / Screen.width);
 		this.xBJ *= AdjustGui.xScale;
 		// Scales from a 480-pixel-high layout: 300 becomes 600 on a 960-pixel-high screen.
-		this.yBtn *= (float)Screen.height / 480f;
+		this.yBtn *= Screen.height / 480f;
 	}
 	
 	private void Update()
@@ -149,15 +149,15 @@ public class MoveR : MonoBehaviour
 				{
 					if (touch.phase == TouchPhase.Began)
 					{
-						Rect pixelInset2 = this.joyStickBg.pixelInset;
+						Rect pixelInset = this.joyStickBg.pixelInset;
 						Vector2 position = Input.GetTouch(i).position;
-						pixelInset2.x = position.x - pixelInset2.width * 0.5f;
-						pixelInset2.y = position.y - pixelInset2.height * 0.5f;
-						this.joyStickBg.pixelInset = pixelInset2;
-						pixelInset2 = this.joyStick.pixelInset;
-						pixelInset2.x = position.x - pixelInset2.width * 0.5f;
-						pixelInset2.y = position.y - pixelInset2.height * 0.5f;
-						this.joyStick.pixelInset = pixelInset2;
+						pixelInset.x = position.x - pixelInset.width * 0.5f;
+						pixelInset.y = position.y - pixelInset.height * 0.5f;
+						this.joyStickBg.pixelInset = pixelInset;
+						pixelInset = this.joyStick.pixelInset;
+						pixelInset.x = position.x - pixelInset.width * 0.5f;
+						pixelInset.y = position.y - pixelInset.height * 0.5f;
+						this.joyStick.pixelInset = pixelInset;
 						this.leftJoystick.JoystickAdjust();
 						this.joyStickBg.gameObject.SetActive(true);
 						this.joyStick.gameObject.SetActive(true);

@@ -111,7 +111,7 @@ public class NumericalZombieModeManager {
 	//升级需要的花费 ：(5+6k+50)*50
 	public static int needCoinsUpgrade(int plevel){
 		// plevel 2 costs (5+12+50)*50=3350.
-		return (int)(5+plevel*6+50)*50;
+		return (5+plevel*6+50)*50;
 	}
 	public static float getHitRate(){
 		return 1;

@@ -730,17 +730,17 @@ public class OverUI : MonoBehaviour
 
 	void ShowTryGunDelay()
 	{
-		bool noShow = false;
+		bool bTryGunShown = false;
 
 		// The offer shows only after a started game, on an even playCount, and when a recommended
 		// gun exists. In that case action is not run here.
 		if (GameR.gameManager.bStartedGame && playCount % 2 == 0 && PlayUI.playUIScript.recoGun != GUNS.NULL)
 		{
-			noShow = true;
+			bTryGunShown = true;
 			TryGun.tryGunScript.Show(true, PlayUI.playUIScript.recoGun);
 		}
 
-		if (!noShow)
+		if (!bTryGunShown)
 		{
 			action();
 		}

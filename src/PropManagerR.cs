@@ -249,19 +249,17 @@ public class PropManagerR
             // Added before its kind is read, so an item with a missing or unknown pc appears only
             // in this list.
             allProps.Add(prop);
-            foreach (XmlNode x2 in tempList)
+            foreach (XmlNode field in tempList)
             {
 
-                if ("name".Equals(x2.Name))
+                if ("name".Equals(field.Name))
                 {
-                    prop.setName(x2.InnerText);
+                    prop.setName(field.InnerText);
                 }
-                else if ("pc".Equals(x2.Name))
+                else if ("pc".Equals(field.Name))
                 {
-                    String pcTmp = x2.InnerText;
-					
 					// Matching is case-sensitive; any other value leaves the item unclassified.
-					switch(pcTmp)
+					switch(field.InnerText)
 					{
 						case "Gloves":
 							prop.setPc(PropsClassify.Gloves);
@@ -295,30 +293,30 @@ public class PropManagerR
 							break;
 					}
                 }
-                else if("spriteName".Equals(x2.Name))
+                else if("spriteName".Equals(field.Name))
                 {
-                    prop.setSpriteName(x2.InnerText);
+                    prop.setSpriteName(field.InnerText);
                 }
-                else if("desc".Equals(x2.Name))
+                else if("desc".Equals(field.Name))
                 {
-                    prop.setDesc(x2.InnerText);
+                    prop.setDesc(field.InnerText);
                 }
-                else if("count".Equals(x2.Name))
+                else if("count".Equals(field.Name))
                 {
                     // Non-numeric text throws here and stops the whole catalogue from loading.
-                    prop.setCount(Convert.ToInt32(x2.InnerText),true);
+                    prop.setCount(Convert.ToInt32(field.InnerText),true);
                 }
-                else if ("price".Equals(x2.Name))
+                else if ("price".Equals(field.Name))
                 {
-                    prop.setPrice(Convert.ToInt32(x2.InnerText));
+                    prop.setPrice(Convert.ToInt32(field.InnerText));
                 }
-                else if("power".Equals(x2.Name))
+                else if("power".Equals(field.Name))
                 {
-                    prop.setPower(Convert.ToInt32(x2.InnerText));
+                    prop.setPower(Convert.ToInt32(field.InnerText));
                 }
-                else if("resistance".Equals(x2.Name))
+                else if("resistance".Equals(field.Name))
 				{
-					prop.setResistance(Convert.ToInt32(x2.InnerText));
+					prop.setResistance(Convert.ToInt32(field.InnerText));
 				}
 
             }

@@ -168,15 +168,15 @@ public class StoreFps1 : MonoBehaviour {
                         max = (int)(PlayerRManager.player.CWin * 0.3f);
                     }
 
-                    int l = GameR.modeManager.getBombBreakModeLevel(i);
-                    if (max < l)
+                    int bombLevel = GameR.modeManager.getBombBreakModeLevel(i);
+                    if (max < bombLevel)
                     {
-                        max = l;
+                        max = bombLevel;
                     }
-                    int h = GameR.modeManager.getHostageRescueModeLevel(i);
-                    if (max < h)
+                    int hostageLevel = GameR.modeManager.getHostageRescueModeLevel(i);
+                    if (max < hostageLevel)
                     {
-                        max = h;
+                        max = hostageLevel;
                     }
                 }
                 GameManager.ShowAchievementsRequested();
@@ -309,21 +309,21 @@ public class StoreFps1 : MonoBehaviour {
             case "Watch":
                 break;
             case "BuyClipBtn":
-                WeaponR wr2 = GameR.weaponManager.GetWeapon(curWp);
+                WeaponR wr = GameR.weaponManager.GetWeapon(curWp);
                 // Clips can only be bought for a weapon the player owns.
-                if (!wr2.active)
+                if (!wr.active)
                 {
                     ShowMessage.msg.showMsg(GameStringR.cantBuyBullet);
                     return;
                 }
-                int cp = wr2.getClipPrice();
+                int cp = wr.getClipPrice();
 
                 // Asks the shop for 5 clips at the per-clip price. Only the number actually
                 // returned is added, so a partial or failed purchase adds that many clips or none.
                 int count = Shop.Buy(5, cp);
                 if (count >0)
                 {
-                    wr2.setClips(wr2.clips + count, false);
+                    wr.setClips(wr.clips + count, false);
                     ShowWp();
                     GameR.gameSoundRes.PlayBuyBullet();
                 }
@@ -335,17 +335,17 @@ public class StoreFps1 : MonoBehaviour {
                 ShowWp();
                 break;
             case "Upgrade":
-                int val;
-                // If the text does not parse, TryParse leaves val at 0, and nothing is bought.
-                int.TryParse(input.text, out val);
-                if (val > 0)
+                int amount;
+                // If the text does not parse, TryParse leaves amount at 0, and nothing is bought.
+                int.TryParse(input.text, out amount);
+                if (amount > 0)
                 {
                     // Defense costs 1 coin per point. Only the amount the shop actually granted is
                     // added.
-                    int val2 = Shop.Buy(val, 1);
-                    if (val2 > 0)
+                    int bought = Shop.Buy(amount, 1);
+                    if (bought > 0)
                     {
-                        PlayerRManager.player.setDefense(PlayerRManager.player.defense + val2);
+                        PlayerRManager.player.setDefense(PlayerRManager.player.defense + bought);
                         ShowSetting();
                     }
                 }
@@ -398,11 +398,11 @@ public class StoreFps1 : MonoBehaviour {
                 GameManager.ShowLeaderboardsRequested();
                 break;
             case "Map1Mode2":
-                int mode = int.Parse(UIButton.current.transform.parent.name.Replace("Map", ""));
+                int mapNumber = int.Parse(UIButton.current.transform.parent.name.Replace("Map", ""));
                 // getCTJ loads the map's competitive wins into CWin, which is submitted, as the rank
                 // page shows it.
-                PlayerRManager.player.getCTJ(mode);
-                switch (mode)
+                PlayerRManager.player.getCTJ(mapNumber);
+                switch (mapNumber)
                 {
                     case 1:
                         GameManager.submitScore("LEADERBOARD_ID_MODE2_MAP1", PlayerRManager.player.CWin);
@@ -534,39 +534,39 @@ public class StoreFps1 : MonoBehaviour {
 
         // Every 3D model is hidden first, and then only the one matching curWp is shown. An index
         // above 7 leaves none showing.
-        weapon.transform.parent.transform.Find("ak47").gameObject.SetActive(false);
-        weapon.transform.parent.transform.Find("mp5").gameObject.SetActive(false);
-        weapon.transform.parent.transform.Find("groza").gameObject.SetActive(false);
-        weapon.transform.parent.transform.Find("m16").gameObject.SetActive(false);
-        weapon.transform.parent.transform.Find("awp").gameObject.SetActive(false);
-        weapon.transform.parent.transform.Find("m249").gameObject.SetActive(false);
-        weapon.transform.parent.transform.Find("blt").gameObject.SetActive(false);
-        weapon.transform.parent.transform.Find("deagle").gameObject.SetActive(false);
+        weapon.transform.parent.Find("ak47").gameObject.SetActive(false);
+        weapon.transform.parent.Find("mp5").gameObject.SetActive(false);
+        weapon.transform.parent.Find("groza").gameObject.SetActive(false);
+        weapon.transform.parent.Find("m16").gameObject.SetActive(false);
+        weapon.transform.parent.Find("awp").gameObject.SetActive(false);
+        weapon.transform.parent.Find("m249").gameObject.SetActive(false);
+        weapon.transform.parent.Find("blt").gameObject.SetActive(false);
+        weapon.transform.parent.Find("deagle").gameObject.SetActive(false);
         switch (curWp)
         {
             case 0:
-                weapon.transform.parent.transform.Find("ak47").gameObject.SetActive(true);
+                weapon.transform.parent.Find("ak47").gameObject.SetActive(true);
                 break;
             case 1:
-                weapon.transform.parent.transform.Find("mp5").gameObject.SetActive(true);
+                weapon.transform.parent.Find("mp5").gameObject.SetActive(true);
                 break;
             case 2:
-                weapon.transform.parent.transform.Find("groza").gameObject.SetActive(true);
+                weapon.transform.parent.Find("groza").gameObject.SetActive(true);
                 break;
             case 3:
-                weapon.transform.parent.transform.Find("m16").gameObject.SetActive(true);
+                weapon.transform.parent.Find("m16").gameObject.SetActive(true);
                 break;
             case 4:
-                weapon.transform.parent.transform.Find("awp").gameObject.SetActive(true);
+                weapon.transform.parent.Find("awp").gameObject.SetActive(true);
                 break;
             case 5:
-                weapon.transform.parent.transform.Find("m249").gameObject.SetActive(true);
+                weapon.transform.parent.Find("m249").gameObject.SetActive(true);
                 break;
             case 6:
-                weapon.transform.parent.transform.Find("blt").gameObject.SetActive(true);
+                weapon.transform.parent.Find("blt").gameObject.SetActive(true);
                 break;
             case 7:
-                weapon.transform.parent.transform.Find("deagle").gameObject.SetActive(true);
+                weapon.transform.parent.Find("deagle").gameObject.SetActive(true);
                 break;
         }
 
@@ -1080,26 +1080,26 @@ public class StoreFps1 : MonoBehaviour {
         ShowMessage.msg.showMsg("解锁 " + (GUNS)curWp + " 成功.");
     }
 
-    ArrayList al = new ArrayList();
+    ArrayList unownedGuns = new ArrayList();
     /// <summary>
-    /// Returns a random unowned weapon index from 0 to 7, or -1 when every weapon is owned. al is
-    /// cleared each call, so results never carry over.
+    /// Returns a random unowned weapon index from 0 to 7, or -1 when every weapon is owned.
+    /// unownedGuns is cleared each call, so results never carry over.
     /// </summary>
     public int ShowRandowGun()
     {
-        al.Clear();
+        unownedGuns.Clear();
         for (int i = 0; i < 8; i++)
         {
             if (!GameR.weaponManager.GetWeapon(i).active)
             {
-                al.Add(i);
+                unownedGuns.Add(i);
             }
         }
 
         int gun = -1;
-        if (al.Count > 0)
+        if (unownedGuns.Count > 0)
         {
-            gun = (int)al[UnityEngine.Random.Range(0, al.Count)];
+            gun = (int)unownedGuns[UnityEngine.Random.Range(0, unownedGuns.Count)];
         }
 
         return gun;

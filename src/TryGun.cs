@@ -23,11 +23,10 @@ public class TryGun : MonoBehaviour {
 			// With no gun given, one is picked through WpRecommend. A result of -1 leaves the game
 			// state untouched.
 			if (gun == GUNS.NULL) {
-				int gun4;
-				gun4 = WpRecommend.wpRecommendScript.ShowRandowGun ();
-				if(gun4 == -1)
+				int randomGun = WpRecommend.wpRecommendScript.ShowRandowGun ();
+				if(randomGun == -1)
 					return;
-				gun = (GUNS)gun4;
+				gun = (GUNS)randomGun;
 			}
 			WeaponR w = GameR.weaponManager.GetWeapon ((int)gun);
 			// Saved so that Show(false) can put the game back into the state it came from.

@@ -110,10 +110,10 @@ public class WeaponManagerR
 			WeaponR w = new WeaponR();
 			w.index = weapons.Count;
 			weapons.Add(w);
-			foreach (XmlNode x2 in xn.ChildNodes)
+			foreach (XmlNode field in xn.ChildNodes)
 			{
-				String text = x2.InnerText;
-				switch (x2.Name)
+				String text = field.InnerText;
+				switch (field.Name)
 				{
 				case "name":
 					w.name = text;

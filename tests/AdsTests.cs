@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The cross-promotion ad list (issue 5): LcAds in a bare object, AdsWL talking to the ad server
+/// The cross-promotion ad list: LcAds in a bare object, AdsWL talking to the ad server
 /// stand-in on 127.0.0.1, the list cached in WL.wat under the test's own save folder.
 /// </summary>
 [Collection("Game")]
