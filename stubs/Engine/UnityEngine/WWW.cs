@@ -27,13 +27,13 @@ namespace UnityEngine
 		{
 			try
 			{
-				HttpResponseMessage r = response = postData == null
+				response = postData == null
 					? await client.GetAsync(url)
 					: await client.PostAsync(url, new ByteArrayContent(postData));
-				m_bytes = await r.Content.ReadAsByteArrayAsync();
-				if (!r.IsSuccessStatusCode)
+				m_bytes = await response.Content.ReadAsByteArrayAsync();
+				if (!response.IsSuccessStatusCode)
 				{
-					m_error = (int)r.StatusCode + " " + r.ReasonPhrase;
+					m_error = (int)response.StatusCode + " " + response.ReasonPhrase;
 				}
 			}
 			catch (Exception e)
